@@ -299,7 +299,7 @@ public class Character : MonoBehaviour
                 }
                 else if (mWinShow)
                 {
-                    GameManager.getInstance().GameFinish();
+                    GameManager.getInstance().GameFinish(1);
                 }
                 else if (mBlankJumpCount >= 2)
                 {

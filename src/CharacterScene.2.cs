@@ -1252,4 +1252,849 @@ public partial class CharacterScene : SceneBase
         }
     }
 
+    public GameObject ccBackBtn
+    {
+        get
+        {
+            if (!mBackBtn)
+            {
+                mBackBtn = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "BackBtn");
+            }
+
+            return mBackBtn;
+        }
+    }
+
+    public GameObject ccEquipBtn
+    {
+        get
+        {
+            if (!mEquipBtn)
+            {
+                mEquipBtn = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "EquipBtn");
+            }
+
+            return mEquipBtn;
+        }
+    }
+
+    public GameObject ccIntros01
+    {
+        get
+        {
+            if (!mIntros01)
+            {
+                mIntros01 = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "Intros01");
+            }
+
+            return mIntros01;
+        }
+    }
+
+    public GameObject ccIntros02
+    {
+        get
+        {
+            if (!mIntros02)
+            {
+                mIntros02 = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "Intros02");
+            }
+
+            return mIntros02;
+        }
+    }
+
+    public GameObject ccIntros03
+    {
+        get
+        {
+            if (!mIntros03)
+            {
+                mIntros03 = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "Intros03");
+            }
+
+            return mIntros03;
+        }
+    }
+
+    public GameObject ccIntros04
+    {
+        get
+        {
+            if (!mIntros04)
+            {
+                mIntros04 = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "Intros04");
+            }
+
+            return mIntros04;
+        }
+    }
+
+    public GameObject ccIntros05
+    {
+        get
+        {
+            if (!mIntros05)
+            {
+                mIntros05 = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "Intros05");
+            }
+
+            return mIntros05;
+        }
+    }
+
+    public GameObject ccPreviewBtn
+    {
+        get
+        {
+            if (!mPreviewBtn)
+            {
+                mPreviewBtn = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "PreviewBtn");
+            }
+
+            return mPreviewBtn;
+        }
+    }
+
+    public GameObject ccRecoverBtn
+    {
+        get
+        {
+            if (!mRecoverBtn)
+            {
+                mRecoverBtn = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "RecoverBtn");
+            }
+
+            return mRecoverBtn;
+        }
+    }
+
+    public GameObject ccAbilityNode
+    {
+        get
+        {
+            if (!mAbilityNode)
+            {
+                mAbilityNode = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "AbilityNode");
+            }
+
+            return mAbilityNode;
+        }
+    }
+
+    public GameObject ccIntrosLayer
+    {
+        get
+        {
+            if (!mIntrosLayer)
+            {
+                mIntrosLayer = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "IntrosLayer");
+            }
+
+            return mIntrosLayer;
+        }
+    }
+
+    public GameObject ccRBNormal
+    {
+        get
+        {
+            if (!mRBNormal)
+            {
+                mRBNormal = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "RBNormal");
+            }
+
+            return mRBNormal;
+        }
+    }
+
+    public GameObject ccAbilityIcon
+    {
+        get
+        {
+            if (!mAbilityIcon)
+            {
+                mAbilityIcon = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "AbilityIcon");
+            }
+
+            return mAbilityIcon;
+        }
+    }
+
+    public GameObject ccAbilityPro
+    {
+        get
+        {
+            if (!mAbilityPro)
+            {
+                mAbilityPro = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "AbilityPro");
+            }
+
+            return mAbilityPro;
+        }
+    }
+
+    public GameObject ccRareBg
+    {
+        get
+        {
+            if (!mRareBg)
+            {
+                mRareBg = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "RareBg");
+            }
+
+            return mRareBg;
+        }
+    }
+
+    public GameObject ccScrollView
+    {
+        get
+        {
+            if (!mScrollView)
+            {
+                mScrollView = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "ScrollView");
+            }
+
+            return mScrollView;
+        }
+    }
+
+    public GameObject ccAbilityName
+    {
+        get
+        {
+            if (!mAbilityName)
+            {
+                mAbilityName = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "AbilityName");
+            }
+
+            return mAbilityName;
+        }
+    }
+
+    public GameObject ccCashLabel
+    {
+        get
+        {
+            if (!mCashLabel)
+            {
+                mCashLabel = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "CashLabel");
+            }
+
+            return mCashLabel;
+        }
+    }
+
+    public GameObject ccCharacterInroLabel
+    {
+        get
+        {
+            if (!mCharacterInroLabel)
+            {
+                mCharacterInroLabel = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "CharacterInroLabel");
+            }
+
+            return mCharacterInroLabel;
+        }
+    }
+
+    public GameObject ccCharacterName
+    {
+        get
+        {
+            if (!mCharacterName)
+            {
+                mCharacterName = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "CharacterName");
+            }
+
+            return mCharacterName;
+        }
+    }
+
+    public GameObject ccEquipBtnLabel
+    {
+        get
+        {
+            if (!mEquipBtnLabel)
+            {
+                mEquipBtnLabel = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "EquipBtnLabel");
+            }
+
+            return mEquipBtnLabel;
+        }
+    }
+
+    public GameObject ccRareLabel
+    {
+        get
+        {
+            if (!mRareLabel)
+            {
+                mRareLabel = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "RareLabel");
+            }
+
+            return mRareLabel;
+        }
+    }
+
+    public GameObject ccRBNLabel
+    {
+        get
+        {
+            if (!mRBNLabel)
+            {
+                mRBNLabel = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "RBNLabel");
+            }
+
+            return mRBNLabel;
+        }
+    }
+
+    public GameObject ccBoardNode
+    {
+        get
+        {
+            if (!mBoardNode)
+            {
+                mBoardNode = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "BoardNode");
+            }
+
+            return mBoardNode;
+        }
+    }
+
+    public GameObject ccCashBg
+    {
+        get
+        {
+            if (!mCashBg)
+            {
+                mCashBg = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "CashBg");
+            }
+
+            return mCashBg;
+        }
+    }
+
+    public GameObject ccMapRoot
+    {
+        get
+        {
+            if (!mMapRoot)
+            {
+                mMapRoot = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "MapRoot");
+            }
+
+            return mMapRoot;
+        }
+    }
+
+    public GameObject ccPopLayer
+    {
+        get
+        {
+            if (!mPopLayer)
+            {
+                mPopLayer = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "PopLayer");
+            }
+
+            return mPopLayer;
+        }
+    }
+
+    public GameObject ccRoundCamera
+    {
+        get
+        {
+            if (!mRoundCamera)
+            {
+                mRoundCamera = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "RoundCamera");
+            }
+
+            return mRoundCamera;
+        }
+    }
+
+    public CustomButton ccBackBtn_CustomButton
+    {
+        get
+        {
+            if (mBackBtn_CustomButton == null)
+            {
+                mBackBtn_CustomButton = ccBackBtn.GetComponent<CustomButton>();
+            }
+
+            return mBackBtn_CustomButton;
+        }
+    }
+
+    public CustomButton ccEquipBtn_CustomButton
+    {
+        get
+        {
+            if (mEquipBtn_CustomButton == null)
+            {
+                mEquipBtn_CustomButton = ccEquipBtn.GetComponent<CustomButton>();
+            }
+
+            return mEquipBtn_CustomButton;
+        }
+    }
+
+    public CustomButton ccIntros01_CustomButton
+    {
+        get
+        {
+            if (mIntros01_CustomButton == null)
+            {
+                mIntros01_CustomButton = ccIntros01.GetComponent<CustomButton>();
+            }
+
+            return mIntros01_CustomButton;
+        }
+    }
+
+    public CustomButton ccIntros02_CustomButton
+    {
+        get
+        {
+            if (mIntros02_CustomButton == null)
+            {
+                mIntros02_CustomButton = ccIntros02.GetComponent<CustomButton>();
+            }
+
+            return mIntros02_CustomButton;
+        }
+    }
+
+    public CustomButton ccIntros03_CustomButton
+    {
+        get
+        {
+            if (mIntros03_CustomButton == null)
+            {
+                mIntros03_CustomButton = ccIntros03.GetComponent<CustomButton>();
+            }
+
+            return mIntros03_CustomButton;
+        }
+    }
+
+    public CustomButton ccIntros04_CustomButton
+    {
+        get
+        {
+            if (mIntros04_CustomButton == null)
+            {
+                mIntros04_CustomButton = ccIntros04.GetComponent<CustomButton>();
+            }
+
+            return mIntros04_CustomButton;
+        }
+    }
+
+    public CustomButton ccIntros05_CustomButton
+    {
+        get
+        {
+            if (mIntros05_CustomButton == null)
+            {
+                mIntros05_CustomButton = ccIntros05.GetComponent<CustomButton>();
+            }
+
+            return mIntros05_CustomButton;
+        }
+    }
+
+    public CustomButton ccPreviewBtn_CustomButton
+    {
+        get
+        {
+            if (mPreviewBtn_CustomButton == null)
+            {
+                mPreviewBtn_CustomButton = ccPreviewBtn.GetComponent<CustomButton>();
+            }
+
+            return mPreviewBtn_CustomButton;
+        }
+    }
+
+    public CustomButton ccRecoverBtn_CustomButton
+    {
+        get
+        {
+            if (mRecoverBtn_CustomButton == null)
+            {
+                mRecoverBtn_CustomButton = ccRecoverBtn.GetComponent<CustomButton>();
+            }
+
+            return mRecoverBtn_CustomButton;
+        }
+    }
+
+    public Image ccAbilityIcon_Image
+    {
+        get
+        {
+            if (mAbilityIcon_Image == null)
+            {
+                mAbilityIcon_Image = ccAbilityIcon.GetComponent<Image>();
+            }
+
+            return mAbilityIcon_Image;
+        }
+    }
+
+    public Image ccAbilityPro_Image
+    {
+        get
+        {
+            if (mAbilityPro_Image == null)
+            {
+                mAbilityPro_Image = ccAbilityPro.GetComponent<Image>();
+            }
+
+            return mAbilityPro_Image;
+        }
+    }
+
+    public Image ccEquipBtn_Image
+    {
+        get
+        {
+            if (mEquipBtn_Image == null)
+            {
+                mEquipBtn_Image = ccEquipBtn.GetComponent<Image>();
+            }
+
+            return mEquipBtn_Image;
+        }
+    }
+
+    public Image ccRareBg_Image
+    {
+        get
+        {
+            if (mRareBg_Image == null)
+            {
+                mRareBg_Image = ccRareBg.GetComponent<Image>();
+            }
+
+            return mRareBg_Image;
+        }
+    }
+
+    public Image ccRecoverBtn_Image
+    {
+        get
+        {
+            if (mRecoverBtn_Image == null)
+            {
+                mRecoverBtn_Image = ccRecoverBtn.GetComponent<Image>();
+            }
+
+            return mRecoverBtn_Image;
+        }
+    }
+
+    public RectTransform ccIntros01_RectTransform
+    {
+        get
+        {
+            if (mIntros01_RectTransform == null)
+            {
+                mIntros01_RectTransform = ccIntros01.GetComponent<RectTransform>();
+            }
+
+            return mIntros01_RectTransform;
+        }
+    }
+
+    public RectTransform ccIntros02_RectTransform
+    {
+        get
+        {
+            if (mIntros02_RectTransform == null)
+            {
+                mIntros02_RectTransform = ccIntros02.GetComponent<RectTransform>();
+            }
+
+            return mIntros02_RectTransform;
+        }
+    }
+
+    public RectTransform ccIntros03_RectTransform
+    {
+        get
+        {
+            if (mIntros03_RectTransform == null)
+            {
+                mIntros03_RectTransform = ccIntros03.GetComponent<RectTransform>();
+            }
+
+            return mIntros03_RectTransform;
+        }
+    }
+
+    public RectTransform ccIntros04_RectTransform
+    {
+        get
+        {
+            if (mIntros04_RectTransform == null)
+            {
+                mIntros04_RectTransform = ccIntros04.GetComponent<RectTransform>();
+            }
+
+            return mIntros04_RectTransform;
+        }
+    }
+
+    public RectTransform ccIntros05_RectTransform
+    {
+        get
+        {
+            if (mIntros05_RectTransform == null)
+            {
+                mIntros05_RectTransform = ccIntros05.GetComponent<RectTransform>();
+            }
+
+            return mIntros05_RectTransform;
+        }
+    }
+
+    public RectTransform ccIntrosLayer_RectTransform
+    {
+        get
+        {
+            if (mIntrosLayer_RectTransform == null)
+            {
+                mIntrosLayer_RectTransform = ccIntrosLayer.GetComponent<RectTransform>();
+            }
+
+            return mIntrosLayer_RectTransform;
+        }
+    }
+
+    public RectTransform ccScrollLayer_RectTransform
+    {
+        get
+        {
+            if (mScrollLayer_RectTransform == null)
+            {
+                mScrollLayer_RectTransform = ccScrollLayer.GetComponent<RectTransform>();
+            }
+
+            return mScrollLayer_RectTransform;
+        }
+    }
+
+    public ScrollRectSwapperGrid ccScrollView_ScrollRectSwapperGrid
+    {
+        get
+        {
+            if (mScrollView_ScrollRectSwapperGrid == null)
+            {
+                mScrollView_ScrollRectSwapperGrid = ccScrollView.GetComponent<ScrollRectSwapperGrid>();
+            }
+
+            return mScrollView_ScrollRectSwapperGrid;
+        }
+    }
+
+    public Text ccAbilityName_Text
+    {
+        get
+        {
+            if (mAbilityName_Text == null)
+            {
+                mAbilityName_Text = ccAbilityName.GetComponent<Text>();
+            }
+
+            return mAbilityName_Text;
+        }
+    }
+
+    public Text ccCashLabel_Text
+    {
+        get
+        {
+            if (mCashLabel_Text == null)
+            {
+                mCashLabel_Text = ccCashLabel.GetComponent<Text>();
+            }
+
+            return mCashLabel_Text;
+        }
+    }
+
+    public Text ccCharacterInroLabel_Text
+    {
+        get
+        {
+            if (mCharacterInroLabel_Text == null)
+            {
+                mCharacterInroLabel_Text = ccCharacterInroLabel.GetComponent<Text>();
+            }
+
+            return mCharacterInroLabel_Text;
+        }
+    }
+
+    public Text ccCharacterName_Text
+    {
+        get
+        {
+            if (mCharacterName_Text == null)
+            {
+                mCharacterName_Text = ccCharacterName.GetComponent<Text>();
+            }
+
+            return mCharacterName_Text;
+        }
+    }
+
+    public Text ccEquipBtnLabel_Text
+    {
+        get
+        {
+            if (mEquipBtnLabel_Text == null)
+            {
+                mEquipBtnLabel_Text = ccEquipBtnLabel.GetComponent<Text>();
+            }
+
+            return mEquipBtnLabel_Text;
+        }
+    }
+
+    public Text ccRareLabel_Text
+    {
+        get
+        {
+            if (mRareLabel_Text == null)
+            {
+                mRareLabel_Text = ccRareLabel.GetComponent<Text>();
+            }
+
+            return mRareLabel_Text;
+        }
+    }
+
+    public Text ccRBNLabel_Text
+    {
+        get
+        {
+            if (mRBNLabel_Text == null)
+            {
+                mRBNLabel_Text = ccRBNLabel.GetComponent<Text>();
+            }
+
+            return mRBNLabel_Text;
+        }
+    }
+
+    public Transform ccAbilityNodeTransform
+    {
+        get
+        {
+            if (!mAbilityNodeTransform)
+            {
+                mAbilityNodeTransform = ccAbilityNode.transform;
+            }
+
+            return mAbilityNodeTransform;
+        }
+    }
+
+    public Transform ccBoardNodeTransform
+    {
+        get
+        {
+            if (!mBoardNodeTransform)
+            {
+                mBoardNodeTransform = ccBoardNode.transform;
+            }
+
+            return mBoardNodeTransform;
+        }
+    }
+
+    public Transform ccCashBgTransform
+    {
+        get
+        {
+            if (!mCashBgTransform)
+            {
+                mCashBgTransform = ccCashBg.transform;
+            }
+
+            return mCashBgTransform;
+        }
+    }
+
+    public Transform ccEquipBtnTransform
+    {
+        get
+        {
+            if (!mEquipBtnTransform)
+            {
+                mEquipBtnTransform = ccEquipBtn.transform;
+            }
+
+            return mEquipBtnTransform;
+        }
+    }
+
+    public Transform ccIntrosLayerTransform
+    {
+        get
+        {
+            if (!mIntrosLayerTransform)
+            {
+                mIntrosLayerTransform = ccIntrosLayer.transform;
+            }
+
+            return mIntrosLayerTransform;
+        }
+    }
+
+    public Transform ccMapRootTransform
+    {
+        get
+        {
+            if (!mMapRootTransform)
+            {
+                mMapRootTransform = ccMapRoot.transform;
+            }
+
+            return mMapRootTransform;
+        }
+    }
+
+    public Transform ccPopLayerTransform
+    {
+        get
+        {
+            if (!mPopLayerTransform)
+            {
+                mPopLayerTransform = ccPopLayer.transform;
+            }
+
+            return mPopLayerTransform;
+        }
+    }
+
+    public Transform ccRoundCameraTransform
+    {
+        get
+        {
+            if (!mRoundCameraTransform)
+            {
+                mRoundCameraTransform = ccRoundCamera.transform;
+            }
+
+            return mRoundCameraTransform;
+        }
+    }
+
 }

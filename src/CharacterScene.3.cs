@@ -4,11 +4,7 @@ using UnityEngine.UI;
 
 using DG.Tweening;
 using DG.Tweening.Core;
-using DG.Tweening.Core.Enums;
-using DG.Tweening.Plugins.Core.PathCore;
-using DG.Tweening.Plugins.Options;
 
-using ALVOFEN.Utils;
 
 public partial class CharacterScene : SceneBase
 {
@@ -929,7 +925,7 @@ public partial class CharacterScene : SceneBase
   {
    Destroy(mCharacter.gameObject);
   }
-  mCharacter = CharacterUtilsHelper.Create(mCharacterTemplate, ccMapRootTransform);
+  mCharacter = CharacterUtilsHelper.Create(mCharacterTemplate, ccMapRootTransform, null, true);
   mCharacter.transform.position = new Vector3(0f, 0.1f, 0f);
   mCharacter.transform.localEulerAngles = mIsPreviewMode ? Vector3.zero : new Vector3(0f, 60f, 0f);
 

@@ -761,7 +761,7 @@ public class GameScene : SceneBase
 		mCharacterTemplate = CharacterTemplate.Tem (string.Format ("C{0:D4}", idx));
 		RefreshKnife ();
 		ccMapRoot_GameWorldMap.ReplaceCharacter(mCharacterTemplate);
-		Character character = CharacterUtilsHelper.Create(mCharacterTemplate, ccMapRoot_GameWorldMap.LevelNode.transform, ccFollowCamera_FollowCamera);
+		Character character = CharacterUtilsHelper.Create(mCharacterTemplate, ccMapRoot_GameWorldMap.LevelNode.transform, ccFollowCamera_FollowCamera, false);
 		character.PasteValues(mCharacter);
 		mCharacter.SetHide(character);
 		mCharacter = character;
@@ -771,7 +771,7 @@ public class GameScene : SceneBase
 	}
 
 	private void AddCharacter() {
-		mCharacter = CharacterUtilsHelper.Create(mCharacterTemplate, ccMapRoot_GameWorldMap.LevelNode.transform, ccFollowCamera_FollowCamera);
+		mCharacter = CharacterUtilsHelper.Create(mCharacterTemplate, ccMapRoot_GameWorldMap.LevelNode.transform, ccFollowCamera_FollowCamera, false);
 		ccFollowCamera_FollowCamera.SetAndInitTarget(mCharacter.transform);
 		mCharacter.mKnifeCount = mLevelTemplate.KnifeCount;
 		mCharacter.RefreshKnifeCallback = RefreshKnife;

@@ -35,7 +35,7 @@ public class JumpBoard : MonoBehaviour
 
     public void AddAttachOneBalloon(Balloon balloon)
     {
-        if(balloon.mTag == Balloon.iTag.balloon)
+        if(balloon.mTag == Balloon.bTag.balloon)
         {
             mAttachBalloonCount++;
         }
@@ -44,7 +44,7 @@ public class JumpBoard : MonoBehaviour
 
     public void ReduceAttachOneBalloon(Balloon balloon)
     {
-        if (balloon.mTag == Balloon.iTag.balloon)
+        if (balloon.mTag == Balloon.bTag.balloon)
         {
             mAttachBalloonCount--;
         }

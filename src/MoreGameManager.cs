@@ -10,7 +10,7 @@ using UnityEngine.SceneManagement;
 
 public class MoreGameManager : MonoBehaviour {
     public static readonly string version = "3.0.4";
-    private static readonly string c_UrlHost = "https://moregame.example/api/sdk/v3/";
+    private static readonly string c_UrlHost = Environment.GetEnvironmentVariable("MOREGAME_URL_HOST") ?? "https://moregame.example/api/sdk/v3/";
     private static readonly string c_ApiAdList = "adList";
     private static readonly string c_ApiClick = "click";
     private static readonly string c_ApiDisplay = "display";

@@ -1,0 +1,5 @@
+public class CItem
+{
+    public CharacterTemplate mTemplate;
+    public int mIndex;
+}

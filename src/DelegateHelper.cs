@@ -1,0 +1,4 @@
+public static class DelegateHelper
+{
+    public delegate void DelegateInt(int v);
+}

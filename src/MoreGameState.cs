@@ -1,0 +1,5 @@
+public enum MoreGameState {
+    Free,
+    Displaying,
+    Completed,
+}

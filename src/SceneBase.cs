@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class SceneBase : MonoBehaviour
+{
+    protected virtual void Awake()
+    {
+    }
+
+    protected virtual void OnDestroy()
+    {
+    }
+}

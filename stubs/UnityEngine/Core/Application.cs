@@ -1,0 +1,67 @@
+// Stand-in for Unity's device and platform facts: Application, SystemInfo, Screen, Input, with plain values.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+
+    public enum SystemLanguage
+    {
+        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese,
+        Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian,
+        Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish,
+        Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown
+    }
+
+    public static class Application
+    {
+        private static string sPersistentDataPath = Path.Combine(Path.GetTempPath(), "unity-standin", "persistent");
+
+        public static bool isPlaying => true;
+        public static int targetFrameRate { get; set; } = -1;
+        public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
+        public static string identifier => "com.fendavio.game";
+        public static string version => "1.0.0";
+        public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
+
+        // Settable so that tests and the host can choose the folder; created on demand.
+        public static string persistentDataPath
+        {
+            get { Directory.CreateDirectory(sPersistentDataPath); return sPersistentDataPath; }
+            set => sPersistentDataPath = value;
+        }
+
+        public static event Action quitting;
+
+        public static string lastOpenedURL { get; private set; }
+
+        public static void OpenURL(string url) { lastOpenedURL = url; Debug.Log("[Application] OpenURL " + url); }
+
+        public static void Quit()
+        {
+            Debug.Log("[Application] Quit");
+            quitting?.Invoke();
+        }
+    }
+
+    public static class SystemInfo
+    {
+        public static string deviceModel => "Stand-in Device";
+        public static string deviceUniqueIdentifier => "00000000-0000-0000-0000-000000000000";
+        public static string operatingSystem => Environment.OSVersion.ToString();
+    }
+
+    public static class Screen
+    {
+        public static int width => 1080;
+        public static int height => 1920;
+        public static Rect safeArea => new Rect(0f, 0f, width, height);
+    }
+
+    public static class Input
+    {
+        public static bool multiTouchEnabled { get; set; } = true;
+    }
+}

@@ -1,0 +1,64 @@
+// Stand-in for Unity's Component and Behaviour: a part attached to a GameObject.
+using System;
+
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject go;
+
+        public GameObject gameObject => go;
+        public Transform transform => go.transform;
+        public override string name { get => go != null ? go.name : base.name; set { if (go != null) go.name = value; else base.name = value; } }
+        public string tag { get => go.tag; set => go.tag = value; }
+
+        public T GetComponent<T>() => go.GetComponent<T>();
+        public Component GetComponent(Type type) => go.GetComponent(type);
+        public T[] GetComponents<T>() => go.GetComponents<T>();
+        public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
+        public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
+        public void SendMessage(string methodName, object value = null) => go.SendMessage(methodName, value);
+
+        // Engine hooks: follow the object's active state; a fresh copy for Instantiate; cleanup before destruction.
+        internal virtual void Refresh() { }
+        internal virtual Component CloneFor(GameObject owner)
+        {
+            var copy = (Component)MemberwiseClone();
+            copy.go = owner;
+            return copy;
+        }
+        internal virtual void Teardown() { }
+
+        internal override void DestroyNow()
+        {
+            if (destroyed) return;
+            if (this is Transform)
+            {
+                Debug.LogError("Can't destroy Transform component of '" + name + "'. Destroy the GameObject instead.");
+                return;
+            }
+            Teardown();
+            destroyed = true;
+            go.components.Remove(this);
+        }
+    }
+
+    public class Behaviour : Component
+    {
+        private bool mEnabled = true;
+
+        public bool enabled
+        {
+            get => mEnabled;
+            set
+            {
+                if (mEnabled == value) return;
+                mEnabled = value;
+                Refresh();
+            }
+        }
+
+        public bool isActiveAndEnabled => mEnabled && go != null && go.activeInHierarchy;
+    }
+}

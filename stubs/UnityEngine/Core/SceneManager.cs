@@ -1,0 +1,61 @@
+// Stand-in for Unity's SceneManager: scenes are empty; loading one destroys the roots not kept by DontDestroyOnLoad.
+using System.Collections.Generic;
+
+namespace UnityEngine.SceneManagement
+{
+    public struct Scene
+    {
+        internal Scene(string name) { this.name = name; }
+
+        public string name { get; }
+
+        public GameObject[] GetRootGameObjects()
+        {
+            var roots = new List<GameObject>();
+            if (name == SceneManager.GetActiveScene().name)
+                foreach (GameObject go in EngineLoop.objects)
+                    if (go.transform.parent == null && !go.isAsset && !go.kept) roots.Add(go);
+            return roots.ToArray();
+        }
+    }
+
+    public static class SceneManager
+    {
+        private static string sActive = "";
+        private static readonly List<(AsyncOperation op, string scene)> sPending = new List<(AsyncOperation, string)>();
+
+        public static Scene GetActiveScene() => new Scene(sActive);
+
+        public static void LoadScene(string sceneName)
+        {
+            foreach (GameObject go in GetActiveScene().GetRootGameObjects()) go.DestroyNow();
+            sActive = sceneName;
+        }
+
+        // Completes in the next frame (if allowSceneActivation), then isDone is true.
+        public static AsyncOperation LoadSceneAsync(string sceneName)
+        {
+            var op = new AsyncOperation();
+            sPending.Add((op, sceneName));
+            return op;
+        }
+
+        internal static void CompleteAsyncLoads()
+        {
+            foreach (var pending in sPending.ToArray())
+            {
+                if (!pending.op.allowSceneActivation) { pending.op.mProgress = 0.9f; continue; }
+                sPending.Remove(pending);
+                LoadScene(pending.scene);
+                pending.op.mProgress = 1f;
+                pending.op.done = true;
+            }
+        }
+
+        internal static void Clear()
+        {
+            sActive = "";
+            sPending.Clear();
+        }
+    }
+}

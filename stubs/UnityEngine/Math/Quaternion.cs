@@ -1,0 +1,165 @@
+// Stand-in for Unity's Quaternion: rotations with Unity's ZXY Euler convention (degrees).
+using System;
+using System.Globalization;
+
+namespace UnityEngine
+{
+    public struct Quaternion : IEquatable<Quaternion>
+    {
+        public float x, y, z, w;
+
+        public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+
+        public static Quaternion identity => new Quaternion(0f, 0f, 0f, 1f);
+
+        public Quaternion normalized
+        {
+            get
+            {
+                float m = (float)Math.Sqrt(Dot(this, this));
+                return m < Mathf.Epsilon ? identity : new Quaternion(x / m, y / m, z / m, w / m);
+            }
+        }
+
+        public static Quaternion Euler(float x, float y, float z)
+        {
+            float hx = x * Mathf.Deg2Rad * 0.5f, hy = y * Mathf.Deg2Rad * 0.5f, hz = z * Mathf.Deg2Rad * 0.5f;
+            // Z first, then X, then Y (Unity's order): q = qy * qx * qz
+            return new Quaternion(0f, Mathf.Sin(hy), 0f, Mathf.Cos(hy)) * new Quaternion(Mathf.Sin(hx), 0f, 0f, Mathf.Cos(hx))
+                * new Quaternion(0f, 0f, Mathf.Sin(hz), Mathf.Cos(hz));
+        }
+        public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
+
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                Quaternion q = normalized;
+                float m12 = 2f * (q.y * q.z - q.w * q.x);
+                float ex, ey, ez;
+                if (Math.Abs(m12) < 0.999999f)
+                {
+                    ex = (float)Math.Asin(-m12);
+                    ey = (float)Math.Atan2(2f * (q.x * q.z + q.w * q.y), 1f - 2f * (q.x * q.x + q.y * q.y));
+                    ez = (float)Math.Atan2(2f * (q.x * q.y + q.w * q.z), 1f - 2f * (q.x * q.x + q.z * q.z));
+                }
+                else
+                {
+                    ex = m12 < 0f ? Mathf.PI * 0.5f : -Mathf.PI * 0.5f;
+                    ey = (float)Math.Atan2(-2f * (q.x * q.z - q.w * q.y), 1f - 2f * (q.y * q.y + q.z * q.z));
+                    ez = 0f;
+                }
+                return new Vector3(Wrap(ex * Mathf.Rad2Deg), Wrap(ey * Mathf.Rad2Deg), Wrap(ez * Mathf.Rad2Deg));
+            }
+            set => this = Euler(value);
+        }
+
+        static float Wrap(float deg) { deg %= 360f; if (deg < 0f) deg += 360f; return deg >= 360f ? 0f : deg; }
+
+        public static Quaternion AngleAxis(float angle, Vector3 axis)
+        {
+            if (axis.sqrMagnitude < 1e-12f) return identity;
+            axis = axis.normalized * Mathf.Sin(angle * Mathf.Deg2Rad * 0.5f);
+            return new Quaternion(axis.x, axis.y, axis.z, Mathf.Cos(angle * Mathf.Deg2Rad * 0.5f));
+        }
+
+        public static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
+        {
+            Vector3 f = fromDirection.normalized, t = toDirection.normalized;
+            float d = Vector3.Dot(f, t);
+            if (d < -0.999999f)
+            {
+                Vector3 axis = Vector3.Cross(Vector3.right, f);
+                if (axis.sqrMagnitude < 1e-6f) axis = Vector3.Cross(Vector3.up, f);
+                return AngleAxis(180f, axis);
+            }
+            Vector3 c = Vector3.Cross(f, t);
+            return new Quaternion(c.x, c.y, c.z, 1f + d).normalized;
+        }
+
+        public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
+        public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
+        {
+            if (forward.sqrMagnitude < 1e-12f) return identity;
+            Vector3 fz = forward.normalized;
+            Vector3 rx = Vector3.Cross(upwards, fz);
+            if (rx.sqrMagnitude < 1e-12f) return FromToRotation(Vector3.forward, fz);
+            rx.Normalize();
+            Vector3 uy = Vector3.Cross(fz, rx);
+            return FromBasis(rx, uy, fz);
+        }
+
+        // Rotation whose matrix has the columns r, u, f (orthonormal).
+        internal static Quaternion FromBasis(Vector3 r, Vector3 u, Vector3 f)
+        {
+            float trace = r.x + u.y + f.z, s;
+            if (trace > 0f)
+            {
+                s = Mathf.Sqrt(trace + 1f) * 2f;
+                return new Quaternion((u.z - f.y) / s, (f.x - r.z) / s, (r.y - u.x) / s, 0.25f * s).normalized;
+            }
+            if (r.x > u.y && r.x > f.z)
+            {
+                s = Mathf.Sqrt(1f + r.x - u.y - f.z) * 2f;
+                return new Quaternion(0.25f * s, (u.x + r.y) / s, (f.x + r.z) / s, (u.z - f.y) / s).normalized;
+            }
+            if (u.y > f.z)
+            {
+                s = Mathf.Sqrt(1f + u.y - r.x - f.z) * 2f;
+                return new Quaternion((u.x + r.y) / s, 0.25f * s, (f.y + u.z) / s, (f.x - r.z) / s).normalized;
+            }
+            s = Mathf.Sqrt(1f + f.z - r.x - u.y) * 2f;
+            return new Quaternion((f.x + r.z) / s, (f.y + u.z) / s, 0.25f * s, (r.y - u.x) / s).normalized;
+        }
+
+        public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
+        public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
+        public static float Angle(Quaternion a, Quaternion b)
+        {
+            float d = Math.Min(Math.Abs(Dot(a, b)), 1f);
+            return d > 0.999999f ? 0f : (float)Math.Acos(d) * 2f * Mathf.Rad2Deg;
+        }
+
+        public static Quaternion Lerp(Quaternion a, Quaternion b, float t) => LerpUnclamped(a, b, Mathf.Clamp01(t));
+        public static Quaternion LerpUnclamped(Quaternion a, Quaternion b, float t)
+        {
+            if (Dot(a, b) < 0f) b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
+            return new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t).normalized;
+        }
+        public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => SlerpUnclamped(a, b, Mathf.Clamp01(t));
+        public static Quaternion SlerpUnclamped(Quaternion a, Quaternion b, float t)
+        {
+            float d = Dot(a, b);
+            if (d < 0f) { d = -d; b = new Quaternion(-b.x, -b.y, -b.z, -b.w); }
+            if (d > 0.9995f) return LerpUnclamped(a, b, t);
+            double th = Math.Acos(d), sn = Math.Sin(th);
+            float sa = (float)(Math.Sin((1 - t) * th) / sn), sb = (float)(Math.Sin(t * th) / sn);
+            return new Quaternion(a.x * sa + b.x * sb, a.y * sa + b.y * sb, a.z * sa + b.z * sb, a.w * sa + b.w * sb);
+        }
+
+        public static Quaternion operator *(Quaternion l, Quaternion r) => new Quaternion(
+            l.w * r.x + l.x * r.w + l.y * r.z - l.z * r.y,
+            l.w * r.y + l.y * r.w + l.z * r.x - l.x * r.z,
+            l.w * r.z + l.z * r.w + l.x * r.y - l.y * r.x,
+            l.w * r.w - l.x * r.x - l.y * r.y - l.z * r.z);
+
+        public static Vector3 operator *(Quaternion q, Vector3 p)
+        {
+            float x2 = q.x * 2f, y2 = q.y * 2f, z2 = q.z * 2f;
+            float xx = q.x * x2, yy = q.y * y2, zz = q.z * z2, xy = q.x * y2, xz = q.x * z2, yz = q.y * z2;
+            float wx = q.w * x2, wy = q.w * y2, wz = q.w * z2;
+            return new Vector3(
+                (1f - (yy + zz)) * p.x + (xy - wz) * p.y + (xz + wy) * p.z,
+                (xy + wz) * p.x + (1f - (xx + zz)) * p.y + (yz - wx) * p.z,
+                (xz - wy) * p.x + (yz + wx) * p.y + (1f - (xx + yy)) * p.z);
+        }
+
+        public static bool operator ==(Quaternion a, Quaternion b) => Dot(a, b) > 0.999999f;
+        public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
+
+        public bool Equals(Quaternion o) => x.Equals(o.x) && y.Equals(o.y) && z.Equals(o.z) && w.Equals(o.w);
+        public override bool Equals(object other) => other is Quaternion q && Equals(q);
+        public override int GetHashCode() => HashCode.Combine(x, y, z, w);
+        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
+    }
+}
