@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 // Does Unity's part and no more: the boot object holding GameApplication, then frames.
@@ -13,7 +12,6 @@ public static class Program
         {
             EngineLoop.Frame(step);
         }
-        Console.WriteLine("Active scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
         return 0;
     }
 }

@@ -203,8 +203,8 @@ public partial class CharacterScene : SceneBase
             mTotalCash = GameManager.getInstance().GetCashCount();
             if (mTotalCash >= mRecoverCost)
             {
-                AddAbility();
                 GameManager.getInstance().AddCashCount(-mRecoverCost, "abilityOnce");
+                AddAbility();
                 mSelectItem.SetAbility(mRecoverCost);
                 RefreshEquipBtn();
             }

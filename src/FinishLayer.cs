@@ -166,9 +166,9 @@ public partial class FinishLayer
         GameManager gm = GameManager.getInstance();
         gm.ShowCashAddtionAction(cash, 0.5f, 0.5f);
         gm.AddCashCount(cash, "finish");
-        gm.FlyCash(transform.parent);
         mWatchedRewardAds = watchedRewardAds;
         Invoke("OnClaimed", 1.2f);
+        gm.FlyCash(transform.parent);
     }
 
     private void OnClaimed()

@@ -135,12 +135,14 @@ namespace DG.Tweening
     {
         static readonly List<Tween> running = new List<Tween>(), pending = new List<Tween>();
 
-        static DOTween() { EngineLoop.tweenUpdate += Update; }
+        static DOTween()
+        {
+            EngineLoop.tweenUpdate += Update;
+            EngineLoop.reset += () => { running.Clear(); pending.Clear(); };
+        }
 
         internal static void Add(Tween t) => pending.Add(t);
         internal static void Nest(Tween t) { t.nested = true; pending.Remove(t); }
-        // Drops every tween without callbacks; for EngineLoop.Reset (tweens on ids and lambdas outlive destroyed objects).
-        internal static void Clear() { running.Clear(); pending.Clear(); }
 
         // Tweens created during an update (in callbacks) join on the next one.
         static void Update(float deltaTime, float unscaledDeltaTime)
@@ -150,7 +152,9 @@ namespace DG.Tweening
             for (int i = 0; i < running.Count; i++)
             {
                 Tween t = running[i];
-                if (t.active && !t.nested) t.Step(t.unscaled ? unscaledDeltaTime : deltaTime);
+                if (!t.active || t.nested) continue;
+                try { t.Step(t.unscaled ? unscaledDeltaTime : deltaTime); }
+                catch (Exception e) { t.active = false; Debug.LogWarning(e); } // like DOTween's safe mode: the failing tween is killed
             }
             running.RemoveAll(t => !t.active || t.nested);
         }

@@ -30,6 +30,7 @@ namespace UnityEngine.SceneManagement
         {
             foreach (GameObject go in GetActiveScene().GetRootGameObjects()) go.DestroyNow();
             sActive = sceneName;
+            System.Console.WriteLine("[Scene] " + sceneName);
         }
 
         // Completes in the next frame (if allowSceneActivation), then isDone is true.
