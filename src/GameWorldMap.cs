@@ -13,8 +13,8 @@ public class GameWorldMap : MonoBehaviour
 	public GameObject LevelNode { get; private set; }
 
 	private CharacterTemplate mCharacterTemplate;
-	private List<JumpBoard> mJumpBoards = new List<JumpBoard>();
-	private List<ActionBoard> mActionBoards = new List<ActionBoard>();
+	private List<JumpBoard> mJumpBoards;
+	private List<ActionBoard> mActionBoards;
 	private List<WorldItem> mKnifeItems = new List<WorldItem>();
 
 	public void Serialize(LevelTemplate level, CharacterTemplate character)
