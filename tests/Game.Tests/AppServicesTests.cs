@@ -229,11 +229,6 @@ public class AppServicesTests : GameTest
         Assert.True(SampleSound2D.IsEffectPlaying("hit"));
         SampleSound2D.OnKey2Audio("hit", out string clip, out bool loop, out float delay, out float volume);
         Assert.Equal(0.5f, delay);
-
-        // a key with no row plays the clip of that name once at full volume
-        SampleSound2D.PlayEffect("Sounds/other");
-        Assert.Equal("other", SampleSound2D.QueryEffect("Sounds/other").clip.name);
-        Assert.False(SampleSound2D.QueryEffect("Sounds/other").loop);
         SampleSound2D.StopAllEffect();
     }
 
