@@ -48,16 +48,6 @@ namespace LitJson
 
         internal static JsonData Wrap(object obj) => obj == null ? null : obj as JsonData ?? new JsonData(obj);
 
-        public bool IsObject => type == JsonType.Object;
-        public bool IsArray => type == JsonType.Array;
-        public bool IsString => type == JsonType.String;
-        public bool IsInt => type == JsonType.Int;
-        public bool IsLong => type == JsonType.Long;
-        public bool IsDouble => type == JsonType.Double;
-        public bool IsBoolean => type == JsonType.Boolean;
-
-        public JsonType GetJsonType() => type;
-
         public void SetJsonType(JsonType t)
         {
             if (t == type) return;
@@ -74,12 +64,6 @@ namespace LitJson
             if (type != JsonType.Object) throw new InvalidOperationException("Instance of JsonData is not a dictionary");
         }
 
-        void EnsureList()
-        {
-            if (type == JsonType.None) SetJsonType(JsonType.Array);
-            if (type != JsonType.Array) throw new InvalidOperationException("Instance of JsonData is not a list");
-        }
-
         void EnsureCollection()
         {
             if (type != JsonType.Array && type != JsonType.Object) throw new InvalidOperationException("Instance of JsonData is not a collection");
@@ -88,8 +72,6 @@ namespace LitJson
         public int Count { get { EnsureCollection(); return type == JsonType.Array ? list.Count : keys.Count; } }
 
         public ICollection<string> Keys { get { EnsureDictionary(); return keys.AsReadOnly(); } }
-
-        public bool ContainsKey(string key) { EnsureDictionary(); return dict.ContainsKey(key); }
 
         public JsonData this[string prop_name]
         {
@@ -111,13 +93,6 @@ namespace LitJson
                 if (type == JsonType.Array) list[index] = value;
                 else dict[keys[index]] = value;
             }
-        }
-
-        public int Add(object value)
-        {
-            EnsureList();
-            list.Add(Wrap(value));
-            return list.Count - 1;
         }
 
         // Like LitJson (a Dictionary enumerated as IEnumerable): array elements, or KeyValuePair<string, JsonData> for an object.
@@ -143,11 +118,7 @@ namespace LitJson
             data.type == JsonType.Boolean ? data.flag : throw new InvalidCastException("Instance of JsonData doesn't hold a boolean");
         public static explicit operator int(JsonData data) =>
             data.type == JsonType.Int ? (int)data.num : throw new InvalidCastException("Instance of JsonData doesn't hold an int");
-        public static explicit operator long(JsonData data) =>
-            data.type == JsonType.Int || data.type == JsonType.Long ? data.num : throw new InvalidCastException("Instance of JsonData doesn't hold a long");
-        public static explicit operator double(JsonData data) =>
-            data.type == JsonType.Double ? data.dbl : throw new InvalidCastException("Instance of JsonData doesn't hold a double");
-        // Not in LitJson; without it (float) would bind to the long cast. Takes any number.
+        // Not in LitJson; without it (float) would bind to the int cast. Takes any number.
         public static explicit operator float(JsonData data) =>
             data.type == JsonType.Double ? (float)data.dbl
             : data.type == JsonType.Int || data.type == JsonType.Long ? data.num

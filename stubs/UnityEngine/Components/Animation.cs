@@ -17,16 +17,9 @@ namespace UnityEngine
         }
 
         public void SetLayerWeight(int layerIndex, float weight) { mWeights[layerIndex] = weight; }
-        public float GetLayerWeight(int layerIndex) => mWeights.TryGetValue(layerIndex, out float w) ? w : layerIndex == 0 ? 1f : 0f;
 
         public void SetInteger(string name, int value) { mParams[name] = value; }
-        public int GetInteger(string name) => mParams.TryGetValue(name, out object v) && v is int i ? i : 0;
-        public void SetFloat(string name, float value) { mParams[name] = value; }
-        public float GetFloat(string name) => mParams.TryGetValue(name, out object v) && v is float f ? f : 0f;
-        public void SetBool(string name, bool value) { mParams[name] = value; }
-        public bool GetBool(string name) => mParams.TryGetValue(name, out object v) && v is bool b && b;
         public void SetTrigger(string name) { mParams[name] = true; }
-        public void ResetTrigger(string name) { mParams[name] = false; }
 
         internal override Component CloneFor(GameObject owner)
         {

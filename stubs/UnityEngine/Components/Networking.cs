@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
-using System.Net.Http.Headers;
 using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
@@ -29,8 +28,6 @@ namespace UnityEngine.Networking
         public bool isDone => mDone;
         public string error => mDone ? mError : null;
         public long responseCode { get; private set; }
-        public bool isHttpError => mDone && responseCode >= 400;
-        public bool isNetworkError => mDone && mError != null && responseCode == 0;
 
         public void SetRequestHeader(string name, string value) { mHeaders.Add(new KeyValuePair<string, string>(name, value)); }
 
@@ -54,7 +51,6 @@ namespace UnityEngine.Networking
                     if (uploadHandler != null)
                     {
                         request.Content = new ByteArrayContent(uploadHandler.data ?? new byte[0]);
-                        if (uploadHandler.contentType != null) request.Content.Headers.ContentType = MediaTypeHeaderValue.Parse(uploadHandler.contentType);
                     }
                     foreach (KeyValuePair<string, string> h in mHeaders)
                     {
@@ -98,23 +94,9 @@ namespace UnityEngine.Networking
 
     public sealed class DownloadHandlerBuffer : DownloadHandler { }
 
-    public sealed class DownloadHandlerFile : DownloadHandler
-    {
-        private readonly string mPath;
-
-        public DownloadHandlerFile(string path) { mPath = path; }
-
-        internal override void Receive(byte[] body)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(mPath)));
-            File.WriteAllBytes(mPath, body);
-        }
-    }
-
     public class UploadHandler
     {
         public byte[] data { get; protected set; }
-        public string contentType { get; set; }
     }
 
     public sealed class UploadHandlerRaw : UploadHandler

@@ -1,7 +1,7 @@
 // Stand-in for Unity's particle system: state only (playing flag, particles set by the caller), no emission or simulation.
 namespace UnityEngine
 {
-    public enum ParticleSystemSimulationSpace { Local, World }
+    public enum ParticleSystemSimulationSpace { Local }
 
     public sealed class ParticleSystem : Component
     {
@@ -11,7 +11,6 @@ namespace UnityEngine
 
         public MainModule main => new MainModule(this);
         public int particleCount => mParticles.Length;
-        public bool isPlaying => mPlaying;
 
         public bool IsAlive() => mPlaying || mParticles.Length > 0;
         public void Play() { mPlaying = true; }

@@ -3,7 +3,7 @@ namespace UnityEngine
 {
     public enum ForceMode { Impulse = 1, VelocityChange = 2 }
 
-    public enum RigidbodyInterpolation { None, Interpolate }
+    public enum RigidbodyInterpolation { Interpolate = 1 }
 
     public class Collider : Component
     {
@@ -24,8 +24,8 @@ namespace UnityEngine
     {
         private Transform mTransform;
         public Transform transform => mTransform;
-        public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
+        public Vector3 point { get; }
+        public Vector3 normal { get; }
     }
 
     public static class Physics

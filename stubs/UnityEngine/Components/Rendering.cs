@@ -5,17 +5,13 @@ namespace UnityEngine
 {
     public enum TextureFormat { ARGB32 = 5 }
 
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum TextAnchor { MiddleLeft = 3, MiddleCenter = 4 }
 
-    public class Texture : Object
-    {
-        public virtual int width { get; set; }
-        public virtual int height { get; set; }
-    }
+    public class Texture : Object { }
 
     public sealed class Texture2D : Texture
     {
-        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) { }
         public void Apply(bool updateMipmaps) { }
         public void ReadPixels(Rect source, int destX, int destY) { }
     }
@@ -24,7 +20,7 @@ namespace UnityEngine
     {
         public static RenderTexture active { get; set; }
 
-        public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
+        public RenderTexture(int width, int height, int depth) { }
 
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer = 0) => new RenderTexture(width, height, depthBuffer);
         public static void ReleaseTemporary(RenderTexture temp) { }
@@ -52,13 +48,7 @@ namespace UnityEngine
         public static Material skybox { get; set; }
     }
 
-    public class Renderer : Component
-    {
-        private Material mMaterial;
-        public bool enabled { get; set; } = true;
-        public Material material { get => mMaterial; set => mMaterial = value; }
-        public Material sharedMaterial { get => mMaterial; set => mMaterial = value; }
-    }
+    public class Renderer : Component { }
 
     public class MeshRenderer : Renderer { }
 

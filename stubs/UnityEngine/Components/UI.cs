@@ -27,22 +27,13 @@ namespace UnityEngine.UI
     {
         public string text { get; set; } = "";
         public TextAnchor alignment { get; set; }
-        public int fontSize { get; set; } = 14;
     }
 
-    public class Selectable : UIBehaviour
-    {
-        public bool interactable { get; set; } = true;
-    }
+    public class Selectable : UIBehaviour { }
 
-    public class Button : Selectable, IPointerClickHandler
+    public class Button : Selectable
     {
         public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
-
-        public virtual void OnPointerClick(PointerEventData eventData)
-        {
-            if (interactable && isActiveAndEnabled) onClick.Invoke();
-        }
 
         // Listeners added by code are not copied by Instantiate.
         internal override Component CloneFor(GameObject owner)
@@ -80,8 +71,6 @@ namespace UnityEngine.UI
     public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
     {
         public RectTransform content { get; set; }
-        public Vector2 normalizedPosition { get; set; }
-        public Vector2 velocity { get; set; }
 
         // No scrolling is simulated: drags change nothing.
         public virtual void OnBeginDrag(PointerEventData eventData) { }

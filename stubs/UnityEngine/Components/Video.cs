@@ -1,7 +1,7 @@
 // Stand-in for Unity's VideoPlayer: state only, no decoding or video output.
 namespace UnityEngine.Video
 {
-    public enum VideoSource { VideoClip, Url }
+    public enum VideoSource { Url = 1 }
 
     public sealed class VideoPlayer : Behaviour
     {
@@ -14,6 +14,5 @@ namespace UnityEngine.Video
         public bool isPlaying => mPlaying;
 
         public void Play() { mPlaying = true; }
-        public void Stop() { mPlaying = false; }
     }
 }

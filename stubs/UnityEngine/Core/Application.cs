@@ -4,21 +4,14 @@ using System.IO;
 
 namespace UnityEngine
 {
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { ReachableViaLocalAreaNetwork = 2 }
 
-    public enum SystemLanguage
-    {
-        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese,
-        Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian,
-        Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish,
-        Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown
-    }
+    public enum SystemLanguage { English = 10, ChineseSimplified = 40 }
 
     public static class Application
     {
         private static string sPersistentDataPath = Path.Combine(Path.GetTempPath(), "unity-standin", "persistent");
 
-        public static bool isPlaying => true;
         public static int targetFrameRate { get; set; } = -1;
         public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
         public static string identifier => "com.fendavio.game";
@@ -33,8 +26,6 @@ namespace UnityEngine
             set => sPersistentDataPath = value;
         }
 
-        public static event Action quitting;
-
         public static string lastOpenedURL { get; private set; }
 
         public static void OpenURL(string url) { lastOpenedURL = url; Debug.Log("[Application] OpenURL " + url); }
@@ -42,7 +33,6 @@ namespace UnityEngine
         public static void Quit()
         {
             Debug.Log("[Application] Quit");
-            quitting?.Invoke();
         }
     }
 

@@ -1,6 +1,4 @@
 // Stand-in for Unity's Component and Behaviour: a part attached to a GameObject.
-using System;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -10,15 +8,11 @@ namespace UnityEngine
         public GameObject gameObject => go;
         public Transform transform => go.transform;
         public override string name { get => go != null ? go.name : base.name; set { if (go != null) go.name = value; else base.name = value; } }
-        public string tag { get => go.tag; set => go.tag = value; }
 
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type type) => go.GetComponent(type);
         public T[] GetComponents<T>() => go.GetComponents<T>();
-        public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
-        public void SendMessage(string methodName, object value = null) => go.SendMessage(methodName, value);
 
         // Engine hooks: follow the object's active state; a fresh copy for Instantiate; cleanup before destruction.
         internal virtual void Refresh() { }
@@ -44,21 +38,5 @@ namespace UnityEngine
         }
     }
 
-    public class Behaviour : Component
-    {
-        private bool mEnabled = true;
-
-        public bool enabled
-        {
-            get => mEnabled;
-            set
-            {
-                if (mEnabled == value) return;
-                mEnabled = value;
-                Refresh();
-            }
-        }
-
-        public bool isActiveAndEnabled => mEnabled && go != null && go.activeInHierarchy;
-    }
+    public class Behaviour : Component { }
 }

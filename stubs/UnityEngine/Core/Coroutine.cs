@@ -1,4 +1,4 @@
-// Stand-in for Unity's coroutine types: Coroutine, YieldInstruction, WaitForSeconds, WaitForEndOfFrame, AsyncOperation.
+// Stand-in for Unity's coroutine types: Coroutine, YieldInstruction, AsyncOperation.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,21 +8,11 @@ namespace UnityEngine
 {
     public class YieldInstruction { }
 
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal readonly float seconds;
-        public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
-
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-
     public class AsyncOperation : YieldInstruction
     {
         internal bool done;
-        internal float mProgress;
 
         public virtual bool isDone => done;
-        public virtual float progress => mProgress;
         public bool allowSceneActivation { get; set; } = true;
     }
 
@@ -30,27 +20,22 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
-        internal readonly IEnumerator routine;
         internal bool done;
         private readonly Stack<IEnumerator> mStack = new Stack<IEnumerator>();
         private object mWait;
         private int mFrame;
-        private float mResumeTime;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
-            this.routine = routine;
             mStack.Push(routine);
         }
 
         internal bool Ready(bool endOfFrame)
         {
-            if (mWait is WaitForEndOfFrame) return endOfFrame;
             if (endOfFrame) return false;
             switch (mWait)
             {
-                case WaitForSeconds _: return Time.time >= mResumeTime;
                 case Coroutine c: return c.done;
                 case AsyncOperation op: return op.isDone;
                 case null: return Time.frameCount > mFrame;
@@ -74,7 +59,6 @@ namespace UnityEngine
                 if (top.Current is IEnumerator nested) { mStack.Push(nested); continue; }
                 mWait = top.Current;
                 mFrame = Time.frameCount;
-                if (mWait is WaitForSeconds w) mResumeTime = Time.time + w.seconds;
                 return;
             }
         }

@@ -8,7 +8,5 @@ namespace UnityEngine
         public static void Log(object message) => Console.WriteLine(message);
         public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
-        public static void LogException(Exception exception) => LogError(exception);
-        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
     }
 }

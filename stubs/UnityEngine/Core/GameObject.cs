@@ -13,7 +13,6 @@ namespace UnityEngine
         private bool mActive = true;
 
         public int layer { get; set; }
-        public string tag { get; set; } = "Untagged";
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { Attach(new Transform()); }
@@ -65,8 +64,7 @@ namespace UnityEngine
             if (type == typeof(Transform)) return transform;
             if (type == typeof(RectTransform)) return RectTransform.Replace(transform);
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-                    if (t != null && GetComponent(t) == null) AddComponent(t);
+                if (req.m_Type0 != null && GetComponent(req.m_Type0) == null) AddComponent(req.m_Type0);
             var c = (Component)Activator.CreateInstance(type, true);
             Attach(c);
             c.Refresh();
@@ -160,7 +158,7 @@ namespace UnityEngine
 
         private static GameObject CloneTree(GameObject source, Dictionary<Object, Object> map)
         {
-            var go = new GameObject(source.name, false) { mActive = source.mActive, layer = source.layer, tag = source.tag, hideFlags = source.hideFlags };
+            var go = new GameObject(source.name, false) { mActive = source.mActive, layer = source.layer, hideFlags = source.hideFlags };
             map[source] = go;
             foreach (Component c in source.components)
             {

@@ -35,8 +35,6 @@ namespace UnityEngine
             return c;
         }
 
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopCoroutine(IEnumerator routine) => EngineLoop.coroutines.ForEach(c => { if (c.owner == this && c.routine == routine) c.done = true; });
         public void StopAllCoroutines() => EngineLoop.coroutines.ForEach(c => { if (c.owner == this) c.done = true; });
 
         internal override void Refresh()
@@ -47,7 +45,7 @@ namespace UnityEngine
                 awoken = true;
                 Send("Awake");
             }
-            bool run = enabled && !destroyed && go.activeInHierarchy;
+            bool run = !destroyed && go.activeInHierarchy;
             if (run == running) return;
             if (!go.activeInHierarchy) StopAllCoroutines();
             running = run;

@@ -17,8 +17,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
         public static implicit operator bool(Object o) => !IsNull(o);
 
-        public override string ToString() => name + " (" + GetType().FullName + ")";
-
         public static Object Instantiate(Object original) => Instantiate(original, (Transform)null);
 
         // A GameObject (or a component's GameObject) is deep-cloned; any other object is copied.
@@ -36,9 +34,6 @@ namespace UnityEngine
             return original is GameObject ? clone : clone.components[source.components.IndexOf((Component)original)];
         }
 
-        public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original, (Transform)null);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
-
         public static void Destroy(Object obj) => Destroy(obj, 0f);
         public static void Destroy(Object obj, float t) { if (!IsNull(obj)) EngineLoop.QueueDestroy(obj, t); }
         public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) obj.DestroyNow(); }
@@ -47,13 +42,6 @@ namespace UnityEngine
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
             if (go != null) go.transform.root.gameObject.kept = true;
-        }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            foreach (GameObject go in EngineLoop.objects.ToArray())
-                if (go.activeInHierarchy && go.GetComponent<T>() is T found) return found;
-            return null;
         }
 
         internal virtual void DestroyNow() { destroyed = true; }

@@ -3,9 +3,9 @@ namespace UnityEngine
 {
     public sealed class RectTransform : Transform
     {
-        public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
+        public Vector2 anchorMin { get; } = new Vector2(0.5f, 0.5f);
+        public Vector2 anchorMax { get; } = new Vector2(0.5f, 0.5f);
+        public Vector2 pivot { get; } = new Vector2(0.5f, 0.5f);
         public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
 
         public RectTransform() { }
@@ -23,17 +23,6 @@ namespace UnityEngine
         {
             get => (Vector2)localPosition - AnchorReference;
             set => localPosition = new Vector3(value.x + AnchorReference.x, value.y + AnchorReference.y, localPosition.z);
-        }
-
-        public Vector2 offsetMin
-        {
-            get => anchoredPosition - Vector2.Scale(sizeDelta, pivot);
-            set
-            {
-                Vector2 offset = value - offsetMin;
-                sizeDelta -= offset;
-                anchoredPosition += Vector2.Scale(offset, Vector2.one - pivot);
-            }
         }
 
         public Vector2 offsetMax

@@ -45,10 +45,9 @@ namespace UnityEngine.SceneManagement
         {
             foreach (var pending in sPending.ToArray())
             {
-                if (!pending.op.allowSceneActivation) { pending.op.mProgress = 0.9f; continue; }
+                if (!pending.op.allowSceneActivation) continue;
                 sPending.Remove(pending);
                 LoadScene(pending.scene);
-                pending.op.mProgress = 1f;
                 pending.op.done = true;
             }
         }

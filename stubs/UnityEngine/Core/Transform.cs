@@ -93,16 +93,6 @@ namespace UnityEngine
             return 0;
         }
 
-        public void SetSiblingIndex(int index)
-        {
-            if (mParent == null) return;
-            mParent.children.Remove(this);
-            mParent.children.Insert(Mathf.Clamp(index, 0, mParent.children.Count), this);
-        }
-
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-
         public Vector3 localPosition { get => mLocalPosition; set => mLocalPosition = value; }
         public Quaternion localRotation { get => mLocalRotation; set => mLocalRotation = value; }
         public Vector3 localScale { get => mLocalScale; set => mLocalScale = value; }
@@ -120,7 +110,6 @@ namespace UnityEngine
             set => mLocalRotation = mParent == null ? value : Quaternion.Inverse(mParent.rotation) * value;
         }
 
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => mParent == null ? mLocalScale : Vector3.Scale(mParent.lossyScale, mLocalScale);
 
         public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
@@ -150,9 +139,6 @@ namespace UnityEngine
             p = Quaternion.Inverse(mLocalRotation) * (p - mLocalPosition);
             return new Vector3(Div(p.x, mLocalScale.x), Div(p.y, mLocalScale.y), Div(p.z, mLocalScale.z));
         }
-
-        public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
-        public Vector3 InverseTransformDirection(Vector3 direction) => Quaternion.Inverse(rotation) * direction;
 
         private static float Div(float a, float b) => b == 0f ? 0f : a / b;
 

@@ -1,6 +1,4 @@
-// Stand-in for Unity's Color32: RGBA bytes, converting to and from Color.
-using System;
-
+// Stand-in for Unity's Color32: RGBA bytes, converting to Color.
 namespace UnityEngine
 {
     public struct Color32
@@ -10,10 +8,5 @@ namespace UnityEngine
         public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
         public static implicit operator Color(Color32 c) => new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
-        public static implicit operator Color32(Color c) => new Color32(ToByte(c.r), ToByte(c.g), ToByte(c.b), ToByte(c.a));
-
-        static byte ToByte(float f) => (byte)Math.Round(Mathf.Clamp01(f) * 255f);
-
-        public override string ToString() => $"RGBA({r}, {g}, {b}, {a})";
     }
 }

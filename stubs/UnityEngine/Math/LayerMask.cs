@@ -13,15 +13,7 @@ namespace UnityEngine
             Layers[8] = "JumpBoard"; Layers[9] = "WorldItem"; Layers[10] = "ActionBoard"; Layers[11] = "Balloon"; Layers[12] = "Fragment";
         }
 
-        int mMask;
-
-        public int value { get => mMask; set => mMask = value; }
-
-        public static implicit operator int(LayerMask mask) => mask.mMask;
-        public static implicit operator LayerMask(int intVal) => new LayerMask { mMask = intVal };
-
         public static int NameToLayer(string layerName) => layerName == null ? -1 : Array.IndexOf(Layers, layerName);
-        public static string LayerToName(int layer) => layer >= 0 && layer < 32 ? Layers[layer] ?? "" : "";
 
         public static int GetMask(params string[] layerNames)
         {

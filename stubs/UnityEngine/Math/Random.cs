@@ -4,10 +4,8 @@ namespace UnityEngine
     public static class Random
     {
         static System.Random sRandom = new System.Random();
-        static int sSeed;
 
-        public static int seed { get => sSeed; set => InitState(value); }
-        public static void InitState(int seed) { sSeed = seed; sRandom = new System.Random(seed); }
+        public static void InitState(int seed) { sRandom = new System.Random(seed); }
 
         // 0..1, both ends included.
         public static float value => sRandom.Next(0, 0x1000001) / (float)0x1000000;
