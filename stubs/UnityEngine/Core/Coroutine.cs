@@ -2,7 +2,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -31,18 +30,14 @@ namespace UnityEngine
             mStack.Push(routine);
         }
 
-        internal bool Ready(bool endOfFrame)
+        internal bool Ready()
         {
-            if (endOfFrame) return false;
             switch (mWait)
             {
                 case Coroutine c: return c.done;
                 case AsyncOperation op: return op.isDone;
-                case null: return Time.frameCount > mFrame;
+                default: return Time.frameCount > mFrame;
             }
-            PropertyInfo isDone = mWait.GetType().GetProperty("isDone");
-            if (isDone != null && isDone.PropertyType == typeof(bool)) return (bool)isDone.GetValue(mWait);
-            return Time.frameCount > mFrame;
         }
 
         // Runs until the next yield that waits for something, or to the end.

@@ -32,11 +32,10 @@ namespace UnityEngine
             Broadcast("FixedUpdate");
             Broadcast("Update");
             RunInvokes();
-            RunCoroutines(false);
+            RunCoroutines();
             try { tweenUpdate?.Invoke(Time.deltaTime, Time.unscaledDeltaTime); }
             catch (Exception e) { Debug.LogError(e); }
             Broadcast("LateUpdate");
-            RunCoroutines(true);
             RunDestroys();
         }
 
@@ -85,12 +84,12 @@ namespace UnityEngine
             }
         }
 
-        private static void RunCoroutines(bool endOfFrame)
+        private static void RunCoroutines()
         {
             foreach (Coroutine c in coroutines.ToArray())
             {
                 if (Object.IsNull(c.owner) || !c.owner.gameObject.activeInHierarchy) c.done = true;
-                if (!c.done && c.Ready(endOfFrame)) c.Step();
+                if (!c.done && c.Ready()) c.Step();
             }
             coroutines.RemoveAll(c => c.done);
         }
