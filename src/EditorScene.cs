@@ -18,5 +18,6 @@ public class EditorScene : SceneBase {
 	{
 		base.Awake();
 		GameManager.getInstance().SetEditorScene(this);
+		ccMapRoot_GameWorldMap.ReplaceCharacter(CharacterTemplate.Tem(string.Format("C{0:D4}", CharacterManager.Instance.GetUsed())));
 	}
 }

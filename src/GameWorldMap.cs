@@ -97,11 +97,11 @@ public class GameWorldMap : MonoBehaviour
 		if (type == typeof(bool))
 			return (bool)value;
 		if (type == typeof(float))
-			return (float)value;
+			return float.Parse(value.ToString());
 		if (type.IsEnum)
 			return Enum.Parse(type, (string)value);
 		if (type == typeof(Vector3))
-			return new Vector3((float)value[0], (float)value[1], (float)value[2]);
+			return new Vector3(float.Parse(value[0].ToString()), float.Parse(value[1].ToString()), float.Parse(value[2].ToString()));
 		if (type == typeof(JumpBoard))
 			return mJumpBoards[(int)value];
 		if (type == typeof(ActionBoard))

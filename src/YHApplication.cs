@@ -57,11 +57,12 @@ public abstract class YHApplication : MonoBehaviour
         }
     }
 
-    // Remote parameters: none arrive, so the defaults hold.
     public bool CanAdsByRemote { get; protected set; } = true;
     public bool CanIapByRemote { get; protected set; } = true;
     public bool HasGettedADRewards { get; protected set; }
     public string LastIapProductIdentifier { get; set; }
+
+    private JsonData mRemoteJsonData;
 
     protected virtual void Awake()
     {
@@ -71,12 +72,14 @@ public abstract class YHApplication : MonoBehaviour
 
     public bool GetRemoteBool(string key, bool defaultValue)
     {
+        if (mRemoteJsonData != null && mRemoteJsonData.Keys.Contains(key))
+            return (bool)mRemoteJsonData[key];
         return defaultValue;
     }
 
     public JsonData GetRemoteOriginalJsonData()
     {
-        return null;
+        return mRemoteJsonData;
     }
 
     public void DisableAds()
@@ -179,8 +182,10 @@ public abstract class YHApplication : MonoBehaviour
         if (onADWasClicked != null) onADWasClicked();
     }
 
+    // message: one JSON object, the shape of Resources AdsControl/Ads plus flags such as "cheating"
     void OnGetRemoteParamsCompleted(string message)
     {
+        mRemoteJsonData = JsonMapper.ToObject(message);
         if (onGetRemoteParamsCompleted != null) onGetRemoteParamsCompleted();
     }
 }

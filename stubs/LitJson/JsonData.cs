@@ -118,11 +118,6 @@ namespace LitJson
             data.type == JsonType.Boolean ? data.flag : throw new InvalidCastException("Instance of JsonData doesn't hold a boolean");
         public static explicit operator int(JsonData data) =>
             data.type == JsonType.Int ? (int)data.num : throw new InvalidCastException("Instance of JsonData doesn't hold an int");
-        // Not in LitJson; without it (float) would bind to the int cast. Takes any number.
-        public static explicit operator float(JsonData data) =>
-            data.type == JsonType.Double ? (float)data.dbl
-            : data.type == JsonType.Int || data.type == JsonType.Long ? data.num
-            : throw new InvalidCastException("Instance of JsonData doesn't hold a number");
         public static explicit operator string(JsonData data) =>
             data.type == JsonType.String ? data.str : throw new InvalidCastException("Instance of JsonData doesn't hold a string");
 

@@ -127,6 +127,20 @@ public class AppServicesTests : GameTest
     }
 
     [Fact]
+    public void RemoteParametersFromTheJavaSideReplaceTheAdsSettingsAndFlags()
+    {
+        GameManager gm = BootAtLevel(1);
+        Assert.Equal(3f, gm.GC_AdsBtnShowTime);
+
+        JavaReports("OnGetRemoteParamsCompleted", "{\"GameController\": {\"AdsBtnShowTime\": 7}, \"cheating\": false}");
+
+        Assert.True(gm.RemoteParamsIsRefresh);
+        Assert.Equal(7f, gm.GC_AdsBtnShowTime);
+        Assert.False(GameApplication.Instance.GetRemoteBool("cheating", true));
+        Assert.True(GameApplication.Instance.GetRemoteBool("absent", true));
+    }
+
+    [Fact]
     public void RemoveAdsHoldsOnlyAfterTheJavaSideReportsThePurchase()
     {
         GameApplication app = Boot();

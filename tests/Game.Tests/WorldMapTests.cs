@@ -97,17 +97,12 @@ public class WorldMapTests : GameTest
         }
     }
 
-    static CharacterTemplate WithItemTrunk(string itemTrunk)
-    {
-        return new CharacterTemplate { Bullet = new BulletTemplate { ItemTrunk = itemTrunk } };
-    }
-
     // A knife item as its prefab holds it: one child per bullet's item trunk.
     static WorldItem KnifeItem()
     {
         GameObject go = new GameObject("KnifeItem");
-        new GameObject("Item01").transform.parent = go.transform;
-        new GameObject("Item02").transform.parent = go.transform;
+        new GameObject("Knife01").transform.parent = go.transform;
+        new GameObject("Knife02").transform.parent = go.transform;
         return go.AddComponent<WorldItem>();
     }
 
@@ -128,17 +123,17 @@ public class WorldMapTests : GameTest
         GameObject scene = new GameObject("EditorScene");
         GameWorldMap map = NewMap();
         map.transform.parent = scene.transform;
+        CharacterManager.Instance.SetUsed(3);
         scene.AddComponent<EditorScene>();
-        map.Serialize(LevelTemplate.Tem("Lv001"), WithItemTrunk("Item01"));
 
         WorldItem before = KnifeItem();
         GameManager.getInstance().AddKnifeItem2WorldMap(before);
-        Assert.Equal(new[] { "Item01" }, Shown(before));
+        Assert.Equal(new[] { "Knife02" }, Shown(before));
 
-        map.ReplaceCharacter(WithItemTrunk("Item02"));
+        map.ReplaceCharacter(CharacterTemplate.Tem("C0001"));
         WorldItem after = KnifeItem();
         GameManager.getInstance().AddKnifeItem2WorldMap(after);
-        Assert.Equal(new[] { "Item02" }, Shown(before));
-        Assert.Equal(new[] { "Item02" }, Shown(after));
+        Assert.Equal(new[] { "Knife01" }, Shown(before));
+        Assert.Equal(new[] { "Knife01" }, Shown(after));
     }
 }

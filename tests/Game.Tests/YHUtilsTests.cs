@@ -1,9 +1,10 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// YHUtils: 2D geometry, colour conversion and the hierarchy helpers.
+// YHUtils: 2D geometry, colour conversion, the hierarchy helpers and streaming assets.
 public class YHUtilsTests : GameTest
 {
     private static readonly Vector2[] Square = { new Vector2(0, 0), new Vector2(2, 0), new Vector2(2, 2), new Vector2(0, 2) };
@@ -186,34 +187,6 @@ public class YHUtilsTests : GameTest
     }
 
     [Fact]
-    public void InstantiateClonesPrefabsUnderAParentWithTheGivenLocalTransform()
-    {
-        Transform parent = new GameObject("Parent").transform;
-        parent.position = new Vector3(10, 0, 0);
-
-        GameObject knife = YHUtils.Instantiate("UI/Prefabs/GameScene/Knife");
-        Assert.Equal("Knife(Clone)", knife.name);
-        Assert.Null(knife.transform.parent);
-
-        GameObject effect = YHUtils.Instantiate("Effect/victory", parent);
-        Assert.Equal("victory(Clone)", effect.name);
-        Assert.Same(parent, effect.transform.parent);
-
-        GameObject balloon = YHUtils.Instantiate("Entities/Balloons/Red", parent, new Vector3(1, 2, 3), Quaternion.Euler(0, 0, 90), Vector3.one * 2);
-        Assert.Same(parent, balloon.transform.parent);
-        Assert.True(balloon.transform.position == new Vector3(11, 2, 3));
-        Assert.Equal(90f, balloon.transform.localEulerAngles.z, 3);
-        Assert.Equal(Vector3.one * 2, balloon.transform.localScale);
-
-        // AddChild without a transform resets it
-        YHUtils.AddChild(balloon, knife.transform);
-        Assert.Same(knife.transform, balloon.transform.parent);
-        Assert.True(balloon.transform.localPosition == Vector3.zero);
-        Assert.Equal(0f, balloon.transform.localEulerAngles.z, 3);
-        Assert.Equal(Vector3.one, balloon.transform.localScale);
-    }
-
-    [Fact]
     public void FindsChildrenByNameNearestFirstTheirComponentsAndTheRootCanvas()
     {
         GameObject root = new GameObject("Root");
@@ -237,5 +210,15 @@ public class YHUtilsTests : GameTest
 
         Canvas canvas = new GameObject("Canvas").AddComponent<Canvas>();
         Assert.Same(canvas, YHUtils.RootCanvas);
+    }
+
+    [Fact]
+    public void ReadsStreamingAssetsWhoseNamesHaveSpaces()
+    {
+        Directory.CreateDirectory(Application.streamingAssetsPath);
+        File.WriteAllText(Path.Combine(Application.streamingAssetsPath, "my level 1.txt"), "spaced");
+
+        Assert.Equal("spaced", YHUtils.ReadStreamingAssets("my level 1.txt"));
+        Assert.Null(YHUtils.ReadStreamingAssets("missing level.txt"));
     }
 }

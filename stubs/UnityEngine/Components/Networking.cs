@@ -44,7 +44,7 @@ namespace UnityEngine.Networking
                 Uri uri = new Uri(url);
                 byte[] body;
                 if (uri.IsFile)
-                    body = await File.ReadAllBytesAsync(uri.LocalPath);
+                    body = await File.ReadAllBytesAsync(Uri.UnescapeDataString(uri.LocalPath));
                 else
                 {
                     using HttpRequestMessage request = new HttpRequestMessage(new HttpMethod(method), uri);
