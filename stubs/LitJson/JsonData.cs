@@ -87,12 +87,6 @@ namespace LitJson
         public JsonData this[int index]
         {
             get { EnsureCollection(); return type == JsonType.Array ? list[index] : dict[keys[index]]; }
-            set
-            {
-                EnsureCollection();
-                if (type == JsonType.Array) list[index] = value;
-                else dict[keys[index]] = value;
-            }
         }
 
         // Like LitJson (a Dictionary enumerated as IEnumerable): array elements, or KeyValuePair<string, JsonData> for an object.

@@ -257,7 +257,7 @@ public class AppServicesTests : GameTest
         SampleSound2D.PlayBackground("music");
         SampleSound2D.PlayEffect("hit");
         Run(1.1f);
-        AudioSource music = app.GetComponents<AudioSource>().Single(s => s.isPlaying && s.clip.name == "music");
+        AudioSource music = app.GetComponentsInChildren<AudioSource>().Single(s => s.isPlaying && s.clip.name == "music");
         Assert.True(music.loop);
         Assert.Equal(0.6f, music.volume, 3);
 

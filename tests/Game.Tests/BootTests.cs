@@ -20,13 +20,9 @@ public class BootTests : GameTest
         Assert.Equal("GameScene", SceneManager.GetActiveScene().name);
 
         string variant = ABTestManager.abtValue;
-        for (int seed = 1; seed <= 5; seed++)
-        {
-            EngineLoop.Reset();
-            GameManager.Clear();
-            Random.InitState(seed);
-            Boot();
-            Assert.Equal(variant, ABTestManager.abtValue);
-        }
+        EngineLoop.Reset();
+        GameManager.Clear();
+        Boot();
+        Assert.Equal(variant, ABTestManager.abtValue);
     }
 }

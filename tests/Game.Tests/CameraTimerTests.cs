@@ -15,14 +15,14 @@ public class CameraTimerTests : GameTest
         target.position = new Vector3(3f, 7f, 1f);
 
         camera.SetAndInitTarget(target);
-        Assert.True(go.transform.position == new Vector3(3f, 7f, -9f));
+        Assert.True(Vector3.Distance(go.transform.position, new Vector3(3f, 7f, -9f)) < 1e-4f);
 
         camera.ChangePosition(new Vector3(0f, 1f, -1f), 1f);
         EngineLoop.Frame(0.5f);
-        Assert.True(go.transform.position == new Vector3(3f, 7.5f, -9.5f));
+        Assert.True(Vector3.Distance(go.transform.position, new Vector3(3f, 7.5f, -9.5f)) < 1e-4f);
         EngineLoop.Frame(0.5f);
         EngineLoop.Frame(0.5f);
-        Assert.True(go.transform.position == new Vector3(3f, 8f, -10f));
+        Assert.True(Vector3.Distance(go.transform.position, new Vector3(3f, 8f, -10f)) < 1e-4f);
     }
 
     [Fact]

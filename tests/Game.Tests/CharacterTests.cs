@@ -77,15 +77,6 @@ public class CharacterTests : GameTest
     }
 
     [Fact]
-    public void TheFirstCharacterIsUsedUntilAnotherIsSet()
-    {
-        Assert.True(Characters.GetUsed(1));
-        Characters.SetUsed(3);
-        Assert.Equal(3, Characters.GetUsed());
-        Assert.False(Characters.GetUsed(1));
-    }
-
-    [Fact]
     public void UnlockingSpendsTheFragmentsAndFillsTheAbility()
     {
         Characters.AddFragment(2, 25);

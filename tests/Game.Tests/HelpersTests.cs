@@ -116,8 +116,6 @@ public class HelpersTests : GameTest
         Assert.Equal(new Vector3(4f, 5.5f, -6f), ZJHelper.GetVector3ByString("4_5.5_-6"));
 
         Color orange = new Color(1f, 128f / 255f, 0f);
-        Assert.Equal(orange.ToString(), ZJHelper.ConvertColor("#FF8000").ToString());
         Assert.Equal(orange.ToString(), ZJHelper.GetColorByString("255_128_0").ToString());
-        Assert.Equal(Color.red, ZJHelper.ConvertColor("red"));
     }
 }

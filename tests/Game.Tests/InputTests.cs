@@ -18,7 +18,7 @@ public class InputTests : GameTest
         AndroidJavaObject.Calls.Clear();
         GameObject go = new GameObject("Btn");
         mLabel = new GameObject("Label");
-        mLabel.transform.SetParent(go.transform);
+        mLabel.transform.parent = go.transform;
         CustomButton button = go.AddComponent<CustomButton>();
         button.touchAction = action;
         button.onTouchBegin = () => mEvents.Add("begin");
@@ -40,7 +40,7 @@ public class InputTests : GameTest
 
     private static int ButtonSounds()
     {
-        return GameApplication.Instance.GetComponents<AudioSource>().Count(s => s.isPlaying && s.clip.name == "button_001");
+        return GameApplication.Instance.GetComponentsInChildren<AudioSource>().Count(s => s.isPlaying && s.clip.name == "button_001");
     }
 
     [Fact]
@@ -104,11 +104,11 @@ public class InputTests : GameTest
 
         button.OnPointerDown(Pointer(button, mLabel));
         EngineLoop.Frame(0.2f);
-        Assert.True(button.transform.localPosition == new Vector3(2f, 9f, 0f));
+        Assert.True(Vector3.Distance(button.transform.localPosition, new Vector3(2f, 9f, 0f)) < 1e-4f);
 
         button.DoUnTouch();
         EngineLoop.Frame(0.2f);
-        Assert.True(button.transform.localPosition == Vector3.zero);
+        Assert.True(Vector3.Distance(button.transform.localPosition, Vector3.zero) < 1e-4f);
         button.OnPointerUp(Pointer(button, mLabel));
         Assert.Equal(new[] { "begin", "end" }, mEvents);
     }

@@ -61,7 +61,7 @@ public class MoreGameTests : GameTest
     static Transform Child(GameObject parent, string name)
     {
         var child = new GameObject(name);
-        child.transform.SetParent(parent.transform);
+        child.transform.parent = parent.transform;
         return child.transform;
     }
 

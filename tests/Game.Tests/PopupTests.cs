@@ -1,8 +1,7 @@
-using LitJson;
 using UnityEngine;
 using Xunit;
 
-// The popups' prefabs are not written here: what runs without one is PopupPanel's show/hide and its rewarded-ad rule.
+// The popups' prefabs are not written here: what runs without one is PopupPanel's show/hide (its rewarded-ad rule is in AppServicesTests).
 public class PopupTests : GameTest
 {
     [Fact]
@@ -20,32 +19,5 @@ public class PopupTests : GameTest
         panel.Hide();
         Run(0.5f);
         Assert.True(panel == null);
-    }
-
-    [Fact]
-    public void RewardedAdReportsTheRewardTheJavaSideGrants()
-    {
-        Boot();
-        AndroidJavaObject.SetAnswer("IsIncentivizedAdAvailableForTag", true);
-        bool? watched = null;
-        PopupPanel.ShowRewardedAd(GameManager.eAdsTag.ad_reward_game_continue, w => watched = w);
-        Assert.Contains("[Java] ShowIncentivizedAdForTag(Incentivized)", AndroidJavaObject.Calls);
-        Assert.Null(watched);
-
-        AndroidJavaObject.UnitySendMessage("GameApplication", "OnDidCompleteAdRewards", "");
-        AndroidJavaObject.UnitySendMessage("GameApplication", "OnDidHideAd", "");
-        Assert.True(watched);
-    }
-
-    [Fact]
-    public void RewardedAdSwitchedOffByTheAdsRuleNeverReachesTheJavaSide()
-    {
-        Boot();
-        AndroidJavaObject.SetAnswer("IsIncentivizedAdAvailableForTag", true);
-        GameManager.getInstance().mAdsJson["ad_reward_game_cash"] = JsonMapper.ToObject("{\"state\": 0, \"open_level\": 1}");
-        bool? watched = null;
-        PopupPanel.ShowRewardedAd(GameManager.eAdsTag.ad_reward_game_cash, w => watched = w);
-        Assert.False(watched);
-        Assert.DoesNotContain(AndroidJavaObject.Calls, c => c.Contains("Incentivized"));
     }
 }

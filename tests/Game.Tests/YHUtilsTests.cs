@@ -13,7 +13,7 @@ public class YHUtilsTests : GameTest
 
     private static void Near(Vector2 expected, Vector2 actual)
     {
-        Assert.True((expected - actual).magnitude < 1e-4f, $"expected {expected.ToString("F4")}, got {actual.ToString("F4")}");
+        Assert.True((expected - actual).magnitude < 1e-4f, $"expected {expected}, got {actual}");
     }
 
     private static void Near(IEnumerable<Vector2> expected, IEnumerable<Vector2> actual)
@@ -34,8 +34,8 @@ public class YHUtilsTests : GameTest
         Assert.Equal(2f, YHUtils.IsPointOnLine2D(new Vector2(0, 1), Vector2.zero, new Vector2(2, 0)));
         Assert.Equal(-2f, YHUtils.IsPointOnLine2D(new Vector2(0, -1), Vector2.zero, new Vector2(2, 0)));
 
-        Assert.Equal(90f, YHUtils.CalcIncludedAngle2D(Vector2.right, Vector2.up), 3);
-        Assert.Equal(-90f, YHUtils.CalcIncludedAngle2D(Vector2.right, Vector2.down), 3);
+        Assert.Equal(90f, YHUtils.CalcIncludedAngle2D(Vector2.right, new Vector2(0, 1)), 3);
+        Assert.Equal(-90f, YHUtils.CalcIncludedAngle2D(Vector2.right, new Vector2(0, -1)), 3);
 
         Vector2 foot;
         float d;
@@ -112,7 +112,7 @@ public class YHUtilsTests : GameTest
         Assert.Empty(YHUtils.BezierCurveWithArray(5, null));
 
         // each corner becomes a curve from halfway along its incoming edge to halfway along its outgoing edge
-        Vector3[] rect = { new Vector3(0, 0), new Vector3(4, 0), new Vector3(4, 2), new Vector3(0, 2) };
+        Vector3[] rect = { new Vector3(0, 0, 0), new Vector3(4, 0, 0), new Vector3(4, 2, 0), new Vector3(0, 2, 0) };
         List<Vector3> smooth = YHUtils.SmoothingPolygon2D(rect, 1f, 2, false);
         Assert.Equal(12, smooth.Count);
         Near(new[] { new Vector2(0, 1), new Vector2(0.5f, 0.25f), new Vector2(2, 0) }, smooth.Take(3).Select(v => (Vector2)v));
@@ -148,7 +148,7 @@ public class YHUtilsTests : GameTest
         Assert.Equal(new[] { 16, 17, 18, 17, 19, 18 }, triangles.Skip(24).Take(6));
 
         // light along +x: the edges facing -x get a band of the width behind them
-        Vector3[] diamond = { new Vector3(1, 0), new Vector3(2, 1), new Vector3(1, 2), new Vector3(0, 1) };
+        Vector3[] diamond = { new Vector3(1, 0, 0), new Vector3(2, 1, 0), new Vector3(1, 2, 0), new Vector3(0, 1, 0) };
         YHUtils.CalcPolygonHighlightArea(diamond, Vector2.right, 0.5f, out corners, out triangles, out uvs);
         Near(new[] {
             new Vector2(0, 1), new Vector2(1, 2), new Vector2(0.5f, 2), new Vector2(-0.5f, 1),

@@ -12,7 +12,6 @@ namespace UnityEngine
         internal bool done;
 
         public virtual bool isDone => done;
-        public bool allowSceneActivation { get; set; } = true;
     }
 
     // A running coroutine: a stack of nested enumerators and what the top one waits for.

@@ -83,7 +83,7 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponents<T>()
+        internal T[] GetComponents<T>()
         {
             var list = new List<T>();
             foreach (Component c in components) if (c is T t && !c.destroyed) list.Add(t);

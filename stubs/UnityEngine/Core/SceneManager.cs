@@ -33,7 +33,7 @@ namespace UnityEngine.SceneManagement
             System.Console.WriteLine("[Scene] " + sceneName);
         }
 
-        // Completes in the next frame (if allowSceneActivation), then isDone is true.
+        // Completes in the next frame, then isDone is true.
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
             var op = new AsyncOperation();
@@ -45,7 +45,6 @@ namespace UnityEngine.SceneManagement
         {
             foreach (var pending in sPending.ToArray())
             {
-                if (!pending.op.allowSceneActivation) continue;
                 sPending.Remove(pending);
                 LoadScene(pending.scene);
                 pending.op.done = true;

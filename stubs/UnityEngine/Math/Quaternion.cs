@@ -61,55 +61,6 @@ namespace UnityEngine
             return new Quaternion(axis.x, axis.y, axis.z, Mathf.Cos(angle * Mathf.Deg2Rad * 0.5f));
         }
 
-        public static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
-        {
-            Vector3 f = fromDirection.normalized, t = toDirection.normalized;
-            float d = Vector3.Dot(f, t);
-            if (d < -0.999999f)
-            {
-                Vector3 axis = Vector3.Cross(Vector3.right, f);
-                if (axis.sqrMagnitude < 1e-6f) axis = Vector3.Cross(Vector3.up, f);
-                return AngleAxis(180f, axis);
-            }
-            Vector3 c = Vector3.Cross(f, t);
-            return new Quaternion(c.x, c.y, c.z, 1f + d).normalized;
-        }
-
-        public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
-        public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
-        {
-            if (forward.sqrMagnitude < 1e-12f) return identity;
-            Vector3 fz = forward.normalized;
-            Vector3 rx = Vector3.Cross(upwards, fz);
-            if (rx.sqrMagnitude < 1e-12f) return FromToRotation(Vector3.forward, fz);
-            rx.Normalize();
-            Vector3 uy = Vector3.Cross(fz, rx);
-            return FromBasis(rx, uy, fz);
-        }
-
-        // Rotation whose matrix has the columns r, u, f (orthonormal).
-        internal static Quaternion FromBasis(Vector3 r, Vector3 u, Vector3 f)
-        {
-            float trace = r.x + u.y + f.z, s;
-            if (trace > 0f)
-            {
-                s = Mathf.Sqrt(trace + 1f) * 2f;
-                return new Quaternion((u.z - f.y) / s, (f.x - r.z) / s, (r.y - u.x) / s, 0.25f * s).normalized;
-            }
-            if (r.x > u.y && r.x > f.z)
-            {
-                s = Mathf.Sqrt(1f + r.x - u.y - f.z) * 2f;
-                return new Quaternion(0.25f * s, (u.x + r.y) / s, (f.x + r.z) / s, (u.z - f.y) / s).normalized;
-            }
-            if (u.y > f.z)
-            {
-                s = Mathf.Sqrt(1f + u.y - r.x - f.z) * 2f;
-                return new Quaternion((u.x + r.y) / s, 0.25f * s, (f.y + u.z) / s, (f.x - r.z) / s).normalized;
-            }
-            s = Mathf.Sqrt(1f + f.z - r.x - u.y) * 2f;
-            return new Quaternion((f.x + r.z) / s, (f.y + u.z) / s, 0.25f * s, (r.y - u.x) / s).normalized;
-        }
-
         public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
         public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
 
