@@ -20,13 +20,7 @@ public class ScrollRectSwapperGrid : MonoBehaviour
 
     public void ExcuteUpdate()
     {
-        ScrollRect scrollRect = GetComponent<ScrollRect>();
-        Transform content = scrollRect != null && scrollRect.content != null ? scrollRect.content : transform.Find("Content");
-        if (content == null)
-        {
-            content = transform;
-        }
-
+        Transform content = GetComponent<ScrollRect>().content;
         for (; mCreatedCount < mDatas.Count; mCreatedCount++)
         {
             GameObject cell = onCreateCellItem();
