@@ -43,11 +43,12 @@ namespace UnityEngine.SceneManagement
 
         internal static void CompleteAsyncLoads()
         {
-            foreach (var pending in sPending.ToArray())
+            var pending = sPending.ToArray();
+            sPending.Clear();
+            foreach (var (op, scene) in pending)
             {
-                sPending.Remove(pending);
-                LoadScene(pending.scene);
-                pending.op.done = true;
+                LoadScene(scene);
+                op.done = true;
             }
         }
 
