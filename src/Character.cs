@@ -104,6 +104,7 @@ public class Character : MonoBehaviour
         mIsClearBarrier = oc.mIsClearBarrier;
 
         mJumpBoardIndex = oc.mJumpBoardIndex;
+        mCurrentJumpBoard = oc.mCurrentJumpBoard;
         mBlankJump = oc.mBlankJump;
         mBlankJumpCount = oc.mBlankJumpCount;
         mIsSlowJump = oc.mIsSlowJump;

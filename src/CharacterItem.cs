@@ -1888,8 +1888,10 @@ public class CharacterItem : MonoBehaviour
 
     private void DoTransformJump(Transform t)
     {
+        if (DOTween.IsTweening(t)) return;
         Vector2 v = t.localPosition;
         Sequence seq = DOTween.Sequence()
+            .SetId(t)
             .SetLoops(-1)
             .SetDelay(2)
             .Append(t.DOLocalJump(v, 5f, 3, 0.5f))

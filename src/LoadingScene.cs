@@ -7,7 +7,9 @@ public static class LoadingScene
     public static void GotoScene(string sceneName, string loadingSceneName)
     {
         SceneManager.LoadScene(loadingSceneName);
-        new GameObject("LoadingScene").AddComponent<Loader>().mSceneName = sceneName;
+        Loader loader = new GameObject("LoadingScene").AddComponent<Loader>();
+        loader.mSceneName = sceneName;
+        Object.DontDestroyOnLoad(loader);
     }
 
     class Loader : MonoBehaviour
@@ -17,6 +19,7 @@ public static class LoadingScene
         void Start()
         {
             SceneManager.LoadSceneAsync(mSceneName);
+            Destroy(gameObject);
         }
     }
 }

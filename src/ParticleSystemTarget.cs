@@ -17,9 +17,12 @@ public class ParticleSystemTarget : MonoBehaviour {
         Vector3 convertedVector = currentParticleSystem.main.simulationSpace == ParticleSystemSimulationSpace.Local 
                                   ? transform.worldToLocalMatrix.MultiplyPoint(Target.position)
                                   : Target.position;
-        convertedVector.x *= transform.lossyScale.x;
-        convertedVector.y *= transform.lossyScale.y;
-        convertedVector.z *= transform.lossyScale.z;
+        if (currentParticleSystem.main.simulationSpace == ParticleSystemSimulationSpace.Local)
+        {
+            convertedVector.x *= transform.lossyScale.x;
+            convertedVector.y *= transform.lossyScale.y;
+            convertedVector.z *= transform.lossyScale.z;
+        }
         return convertedVector;
     }
 	

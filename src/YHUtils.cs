@@ -965,7 +965,9 @@ public sealed class YHUtils
         C = threePoints[1] + normalized2;
         D = threePoints[2] + normalized2;
 
-        up = CalcLineIntersection2D(A, B, C, D);
+        // 三点共线时两条偏移线重合，没有交点，取中间点的偏移
+        bool straight = Mathf.Approximately(Vector2.Dot(normalized, normalized2), width * width);
+        up = straight ? B : CalcLineIntersection2D(A, B, C, D);
 
         normalized = -normalized;
         normalized2 = -normalized2;
@@ -975,7 +977,7 @@ public sealed class YHUtils
         C = threePoints[1] + normalized2;
         D = threePoints[2] + normalized2;
 
-        down = CalcLineIntersection2D(A, B, C, D);
+        down = straight ? B : CalcLineIntersection2D(A, B, C, D);
     }
 
     public static void CalcPolygonOutline(Vector3[] polygonPoints, float radius, out Vector3[] borderPoints, out Vector2[] uvs, out int[] triangles)

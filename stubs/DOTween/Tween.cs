@@ -168,6 +168,9 @@ namespace DG.Tweening
             return hits.Count;
         }
 
+        public static bool IsTweening(object targetOrId) =>
+            running.Concat(pending).Any(t => t.active && !t.nested && (Equals(t.target, targetOrId) || Equals(t.id, targetOrId)));
+
         public static Sequence Sequence() => new Sequence();
 
         public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)

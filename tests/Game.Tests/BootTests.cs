@@ -14,6 +14,7 @@ public class BootTests : GameTest
         string init = Assert.Single(AndroidJavaObject.Calls, c => c.StartsWith("[Java] AnalyticsCustom(ohayoo_game_init,"));
         Assert.Contains("level#%#1#%#level_name#%#1#%#ABT#%#" + ABTestManager.abtValue + "#%#AppTag#%#", init);
         Assert.Equal(CharacterTemplate.Dic().Values.Select(t => t.Index).OrderBy(i => i), ItemManager.Instance.cItems.Select(i => i.mIndex));
+        EngineLoop.Frame(1f / 30f);
         Assert.Equal("LoadingScene", SceneManager.GetActiveScene().name);
 
         Run(0.1f);

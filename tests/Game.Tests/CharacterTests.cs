@@ -13,6 +13,7 @@ public class CharacterTests : GameTest
     private static CharacterItem[] Cells()
     {
         Boot();
+        Run(0.1f); // the scenes that the boot loads come first
         var prefab = (GameObject)Resources.Load("UI/Prefabs/CharacterScene/CharacterItem");
         prefab.AddComponent<ScrollRectDrag>();
         foreach (string name in ("BG Icon ULFragmentIcon ULFragmentIconTop ULFragmentLabel OLFragmentIcon OLFragmentIconTop OLFragmentIconBase " +
@@ -90,6 +91,22 @@ public class CharacterTests : GameTest
         Assert.Equal(30, Characters.GetAbilityCurrent(2));
         Assert.Equal(40, cell.mNeedFragment);
         Assert.False(Characters.GetCanShowReddot());
+    }
+
+    [Fact]
+    public void AnUpgradeIconJumpsInOneLoopHoweverOftenTheCellIsRefreshed()
+    {
+        Characters.AddFragment(2, 500);
+        CharacterItem cell = Cells()[1];
+        Transform icon = cell.transform.Find("UpgradeIcon");
+        Vector3 rest = icon.localPosition;
+
+        cell.Unlock();
+        Run(1f);
+        cell.UpgradeStar();
+        // the loop started by the unlock jumps from 2 s to 2.5 s, then rests for 2 s
+        Run(2.25f);
+        Assert.True(Vector3.Distance(rest, icon.localPosition) < 1e-4f, icon.localPosition.ToString());
     }
 
     [Fact]

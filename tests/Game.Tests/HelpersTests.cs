@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// ABTestManager's variants and the small helpers: time cooldowns, number and string formats, the key count.
+// ABTestManager's variants and the small helpers: time cooldowns, number and string formats, the key count, particles flying to a target.
 public class HelpersTests : GameTest
 {
     private static void Stamp(string key, double secondsFromNow)
@@ -117,5 +117,24 @@ public class HelpersTests : GameTest
 
         Color orange = new Color(1f, 128f / 255f, 0f);
         Assert.Equal(orange.ToString(), ZJHelper.GetColorByString("255_128_0").ToString());
+    }
+
+    [Fact]
+    public void ParticlesOfAWorldSpaceEmitterFlyToTheTargetWhateverTheEmitterScale()
+    {
+        GameObject cash = new GameObject("cash");
+        cash.transform.localScale = new Vector3(2, 2, 2);
+        ParticleSystem particleSystem = cash.AddComponent<ParticleSystem>();
+        ParticleSystem.MainModule main = particleSystem.main;
+        main.simulationSpace = ParticleSystemSimulationSpace.World;
+        particleSystem.SetParticles(new[] { new ParticleSystem.Particle { startLifetime = 1 } }, 1);
+        ParticleSystemTarget target = cash.AddComponent<ParticleSystemTarget>();
+        target.Target = new GameObject("CashBg").transform;
+        target.Target.position = new Vector3(1, 2, 0);
+
+        EngineLoop.Frame(1f / 30f);
+        ParticleSystem.Particle[] particles = new ParticleSystem.Particle[1];
+        particleSystem.GetParticles(particles);
+        Assert.True(Vector3.Distance(new Vector3(1, 2, 0), particles[0].position) < 1e-4f, particles[0].position.ToString());
     }
 }

@@ -133,6 +133,9 @@ public class YHUtilsTests : GameTest
         Assert.Equal(new[] { 0, 1, 2, 1, 2, 3, 2, 3, 4, 3, 4, 5, 4, 5, 6, 5, 6, 7, 0, 1, 6, 1, 7, 6 }, triangles);
         Assert.Equal(new Vector2(0.5f, 1), uvs[6]);
         Assert.Equal(new Vector2(0.5f, 0), uvs[7]);
+        // a point on a straight edge keeps the edge's offsets
+        Assert.True(YHUtils.CalcPolygonOutlineBorder2D(new[] { new Vector2(0, 0), new Vector2(1, 0), new Vector2(2, 0), new Vector2(2, 2), new Vector2(0, 2) }, 1f, out border, out uvs, out triangles));
+        Near(new[] { new Vector2(1, 0.5f), new Vector2(1, -0.5f) }, border.Skip(2).Take(2));
 
         // with uvs along the length each edge gets its own four points
         Assert.True(YHUtils.CalcPolygonOutlineBorder2D(Square, 1f, out border, out uvs, out triangles, true));

@@ -1,7 +1,7 @@
 // Stand-in for Unity's particle system: state only (playing flag, particles set by the caller), no emission or simulation.
 namespace UnityEngine
 {
-    public enum ParticleSystemSimulationSpace { Local }
+    public enum ParticleSystemSimulationSpace { Local, World }
 
     public sealed class ParticleSystem : Component
     {

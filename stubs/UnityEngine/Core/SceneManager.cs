@@ -26,11 +26,10 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene() => new Scene(sActive);
 
+        // As in Unity, the scene loads in the next frame.
         public static void LoadScene(string sceneName)
         {
-            foreach (GameObject go in GetActiveScene().GetRootGameObjects()) go.DestroyNow();
-            sActive = sceneName;
-            System.Console.WriteLine("[Scene] " + sceneName);
+            LoadSceneAsync(sceneName);
         }
 
         // Completes in the next frame, then isDone is true.
@@ -47,7 +46,9 @@ namespace UnityEngine.SceneManagement
             sPending.Clear();
             foreach (var (op, scene) in pending)
             {
-                LoadScene(scene);
+                foreach (GameObject go in GetActiveScene().GetRootGameObjects()) go.DestroyNow();
+                sActive = scene;
+                System.Console.WriteLine("[Scene] " + scene);
                 op.done = true;
             }
         }
