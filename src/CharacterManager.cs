@@ -182,7 +182,7 @@ public class CharacterManager
             isFull = true;
         }
 
-        SetAbilityCurrent(idx, current);
+        SetAbilityCurrent(idx, Mathf.Min(current, total));
         return isFull;
     }
 

@@ -276,12 +276,13 @@ public class GameManager
 
     public void SlowTime(float rate, float duration)
     {
-        SetTimeScale(0.5f, duration, 0f);
+        SetTimeScale(rate, duration, 0f);
     }
 
     public void ResumeTimeScale()
     {
         KillTimeScale();
+        IsSlowTime = false;
         Time.timeScale = 1;
     }
 
@@ -355,7 +356,7 @@ public class GameManager
         int count = GetDiamondCount();
         count += addtion;
         SetDiamondCount(count);
-        TrackCurrency("diaomnd", addtion < 0 ? 0 : 1, Mathf.Abs(addtion), count, source);
+        TrackCurrency("diamond", addtion < 0 ? 0 : 1, Mathf.Abs(addtion), count, source);
     }
     //直接设置钻石
     public void SetDiamondCount(int count)

@@ -148,6 +148,14 @@ public sealed class Sound2D : MonoBehaviour {
             sAudioEffectSourceBuffer.Add(source);
         }
 
+        foreach (KeyValuePair<int, AudioSource> kv in sAudioEffectSources)
+        {
+            if (kv.Value == source)
+            {
+                sAudioEffectSources.Remove(kv.Key);
+                break;
+            }
+        }
         sAudioEffectSources.Add(id, source);
 
         source.clip = Resources.Load<AudioClip>(clipResName);

@@ -342,7 +342,7 @@ public sealed class YHUtils
     public static List<Vector2> BezierCurveWithArray(int precision, Vector2[] points)
     {
         List<Vector2> path = new List<Vector2>();
-        if (points == null)
+        if (points == null || points.Length == 0)
         {
             return path;
         }

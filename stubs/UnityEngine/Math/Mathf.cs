@@ -19,6 +19,7 @@ namespace UnityEngine
         public static int FloorToInt(float f) => (int)Math.Floor(f);
 
         public static float Min(float a, float b) => a < b ? a : b;
+        public static int Min(int a, int b) => a < b ? a : b;
         public static float Max(float a, float b) => a > b ? a : b;
         public static int Max(int a, int b) => a > b ? a : b;
 
