@@ -159,17 +159,18 @@ namespace DG.Tweening
             running.RemoveAll(t => !t.active || t.nested);
         }
 
+        static IEnumerable<Tween> Find(object targetOrId) =>
+            running.Concat(pending).Where(t => t.active && !t.nested && (Equals(t.target, targetOrId) || Equals(t.id, targetOrId)));
+
         public static int Kill(object targetOrId, bool complete = false)
         {
             if (targetOrId == null) return 0;
-            List<Tween> hits = running.Concat(pending)
-                .Where(t => t.active && !t.nested && (Equals(t.target, targetOrId) || Equals(t.id, targetOrId))).ToList();
+            List<Tween> hits = Find(targetOrId).ToList();
             foreach (Tween t in hits) t.Kill(complete);
             return hits.Count;
         }
 
-        public static bool IsTweening(object targetOrId) =>
-            running.Concat(pending).Any(t => t.active && !t.nested && (Equals(t.target, targetOrId) || Equals(t.id, targetOrId)));
+        public static bool IsTweening(object targetOrId) => Find(targetOrId).Any();
 
         public static Sequence Sequence() => new Sequence();
 
