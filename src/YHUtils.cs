@@ -125,15 +125,15 @@ public sealed class YHUtils
     /// <returns></returns>
     public static bool ClosestPointOnLine2D(Vector2 point, Vector2 start, Vector2 end, out Vector2 retPoint, out float d)
     {
-        Matrix4x4 mercuryLocal = Matrix4x4.TRS(start, Quaternion.Euler(0f, 0f, CalcIncludedAngle2D(Vector2.right, end - start)), Vector3.one);
-        Matrix4x4 localMatrix = mercuryLocal.inverse;
+        Matrix4x4 lineToWorld = Matrix4x4.TRS(start, Quaternion.Euler(0f, 0f, CalcIncludedAngle2D(Vector2.right, end - start)), Vector3.one);
+        Matrix4x4 localMatrix = lineToWorld.inverse;
         point = localMatrix.MultiplyPoint(point);
         end = localMatrix.MultiplyPoint(end);
         bool success = point.x > 0f && point.x < end.x;
         if (success)
         {
             d = point.y;
-            retPoint = mercuryLocal.MultiplyPoint(new Vector3(point.x, 0f, 0f));
+            retPoint = lineToWorld.MultiplyPoint(new Vector3(point.x, 0f, 0f));
             return success;
         }
         else
@@ -389,24 +389,24 @@ public sealed class YHUtils
         int pointsLength = points.Length;
         for (int pointsId = 0; pointsId < pointsLength; ++pointsId)
         {
-            Vector2 mercury = points[pointsId];
+            Vector2 corner = points[pointsId];
             Vector2 pre = points[(pointsId - 1 + pointsLength) % pointsLength];
             Vector2 post = points[(pointsId + 1) % pointsLength];
             if (cornerEquidistance)
             {
                 // 平滑过程中使首尾点保持等距离。
-                pre = Vector2.Lerp(mercury, pre, range);
-                post = Vector2.Lerp(mercury, post, range);
+                pre = Vector2.Lerp(corner, pre, range);
+                post = Vector2.Lerp(corner, post, range);
 
-                float tempMagnitude = Mathf.Min((mercury - pre).magnitude, (mercury - post).magnitude);
+                float tempMagnitude = Mathf.Min((corner - pre).magnitude, (corner - post).magnitude);
 
-                pre = mercury + (pre - mercury).normalized * tempMagnitude;
-                post = mercury + (post - mercury).normalized * tempMagnitude;
+                pre = corner + (pre - corner).normalized * tempMagnitude;
+                post = corner + (post - corner).normalized * tempMagnitude;
             }
             else
             {
-                pre = Vector2.Lerp(mercury, pre, range);
-                post = Vector2.Lerp(mercury, post, range);
+                pre = Vector2.Lerp(corner, pre, range);
+                post = Vector2.Lerp(corner, post, range);
             }
 
             Vector2 secondLevelPointsA, secondLevelPointsB;
@@ -415,8 +415,8 @@ public sealed class YHUtils
             {
                 current = i * increment;
                 // 贝塞尔计算
-                secondLevelPointsA = Vector2.Lerp(pre, mercury, current);
-                secondLevelPointsB = Vector2.Lerp(mercury, post, current);
+                secondLevelPointsA = Vector2.Lerp(pre, corner, current);
+                secondLevelPointsB = Vector2.Lerp(corner, post, current);
                 resultArrays.Add(Vector2.Lerp(secondLevelPointsA, secondLevelPointsB, current));
             }
         }
@@ -511,8 +511,8 @@ public sealed class YHUtils
 
         //坐标系变换，把线转正以线起点为原点，同时把多边形顶点坐标也对应变换。
         float includedAngle = CalcIncludedAngle2D(Vector2.right, end - start);
-        Matrix4x4 mercuryLocalMatrix = Matrix4x4.TRS(start, Quaternion.Euler(0, 0, includedAngle), Vector3.one);
-        Matrix4x4 localMatrix = mercuryLocalMatrix.inverse;
+        Matrix4x4 lineToWorld = Matrix4x4.TRS(start, Quaternion.Euler(0, 0, includedAngle), Vector3.one);
+        Matrix4x4 localMatrix = lineToWorld.inverse;
         Vector2 invEnd = localMatrix.MultiplyPoint(end);
         head = origin;
         do
@@ -549,7 +549,7 @@ public sealed class YHUtils
 						//满足条件，建立cutpoint对象来用于后续生成多边形
                         PolygonCutPoint point = new PolygonCutPoint();
                         point.invPos = new Vector2(cutX, 0) ;
-                        point.pos = mercuryLocalMatrix.MultiplyPoint(point.invPos);
+                        point.pos = lineToWorld.MultiplyPoint(point.invPos);
                         point.prev = head;
                         point.next = head.next;
                         point.next.prev = point;
@@ -955,27 +955,27 @@ public sealed class YHUtils
         width *= 0.5f;
         Vector2 A, B, C, D;
 
-        Vector2 normalized = (threePoints[1] - threePoints[0]).normalized * width;
-        normalized = new Vector2(-normalized.y, normalized.x);
-        A = threePoints[0] + normalized;
-        B = threePoints[1] + normalized;
+        Vector2 firstOffset = (threePoints[1] - threePoints[0]).normalized * width;
+        firstOffset = new Vector2(-firstOffset.y, firstOffset.x);
+        A = threePoints[0] + firstOffset;
+        B = threePoints[1] + firstOffset;
 
-        Vector2 normalized2 = (threePoints[2] - threePoints[1]).normalized * width;
-        normalized2 = new Vector2(-normalized2.y, normalized2.x);
-        C = threePoints[1] + normalized2;
-        D = threePoints[2] + normalized2;
+        Vector2 secondOffset = (threePoints[2] - threePoints[1]).normalized * width;
+        secondOffset = new Vector2(-secondOffset.y, secondOffset.x);
+        C = threePoints[1] + secondOffset;
+        D = threePoints[2] + secondOffset;
 
         // 三点共线时两条偏移线重合，没有交点，取中间点的偏移
-        bool straight = Mathf.Approximately(Vector2.Dot(normalized, normalized2), width * width);
+        bool straight = Mathf.Approximately(Vector2.Dot(firstOffset, secondOffset), width * width);
         up = straight ? B : CalcLineIntersection2D(A, B, C, D);
 
-        normalized = -normalized;
-        normalized2 = -normalized2;
+        firstOffset = -firstOffset;
+        secondOffset = -secondOffset;
 
-        A = threePoints[0] + normalized;
-        B = threePoints[1] + normalized;
-        C = threePoints[1] + normalized2;
-        D = threePoints[2] + normalized2;
+        A = threePoints[0] + firstOffset;
+        B = threePoints[1] + firstOffset;
+        C = threePoints[1] + secondOffset;
+        D = threePoints[2] + secondOffset;
 
         down = straight ? B : CalcLineIntersection2D(A, B, C, D);
     }
@@ -989,18 +989,18 @@ public sealed class YHUtils
 
         int borderPointsIndex = 0;
         int trianglesIndex = 0;
-        Vector2 mercuryPoint;
+        Vector2 vertex;
         for (int i = 0; i < pointsLength; ++i)
         {
-            mercuryPoint = polygonPoints[i];
+            vertex = polygonPoints[i];
             uvs[borderPointsIndex] = new Vector2(0f, 0f);
-            borderPoints[borderPointsIndex++] = mercuryPoint + new Vector2(-radius, -radius);
+            borderPoints[borderPointsIndex++] = vertex + new Vector2(-radius, -radius);
             uvs[borderPointsIndex] = new Vector2(1f, 0f);
-            borderPoints[borderPointsIndex++] = mercuryPoint + new Vector2(radius, -radius);
+            borderPoints[borderPointsIndex++] = vertex + new Vector2(radius, -radius);
             uvs[borderPointsIndex] = new Vector2(1f, 1f);
-            borderPoints[borderPointsIndex++] = mercuryPoint + new Vector2(radius, radius);
+            borderPoints[borderPointsIndex++] = vertex + new Vector2(radius, radius);
             uvs[borderPointsIndex] = new Vector2(0f, 1f);
-            borderPoints[borderPointsIndex++] = mercuryPoint + new Vector2(-radius, radius);
+            borderPoints[borderPointsIndex++] = vertex + new Vector2(-radius, radius);
 
             triangles[trianglesIndex++] = borderPointsIndex - 4;
             triangles[trianglesIndex++] = borderPointsIndex - 2;
@@ -1046,12 +1046,12 @@ public sealed class YHUtils
     /// <param name="vertices"></param>
     public static void CalcPolygonHighlightArea(Vector3[] points, Vector2 lightDirection, float width, out Vector3[] vertices, out int[] triangles, out Vector2[] uv)
     {
-        Matrix4x4 matrixA = Matrix4x4.TRS(Vector2.zero, Quaternion.Euler(0, 0, CalcIncludedAngle2D(Vector2.right, lightDirection)), Vector3.one);
-        Matrix4x4 matrixB = matrixA.inverse;
+        Matrix4x4 lightToWorld = Matrix4x4.TRS(Vector2.zero, Quaternion.Euler(0, 0, CalcIncludedAngle2D(Vector2.right, lightDirection)), Vector3.one);
+        Matrix4x4 worldToLight = lightToWorld.inverse;
         Vector2[] newPoints = new Vector2[points.Length];
         for (int i = 0, len = points.Length; i < len; i++)
         {
-            newPoints[i] = matrixB.MultiplyPoint(points[i]);
+            newPoints[i] = worldToLight.MultiplyPoint(points[i]);
         }
         int index = 0;
         List<Vector3> temp = new List<Vector3>(4);
@@ -1060,10 +1060,10 @@ public sealed class YHUtils
             index = (i + 1) % length;
             if (!IsPointInPoly2D((newPoints[i] + newPoints[index]) * 0.5f + new Vector2(-0.001f, 0f), newPoints))
             {
-                temp.Add(matrixA.MultiplyPoint(newPoints[index]));
-                temp.Add(matrixA.MultiplyPoint(newPoints[i]));
-                temp.Add(matrixA.MultiplyPoint(newPoints[i] - new Vector2(width, 0f)));
-                temp.Add(matrixA.MultiplyPoint(newPoints[index] - new Vector2(width, 0f)));
+                temp.Add(lightToWorld.MultiplyPoint(newPoints[index]));
+                temp.Add(lightToWorld.MultiplyPoint(newPoints[i]));
+                temp.Add(lightToWorld.MultiplyPoint(newPoints[i] - new Vector2(width, 0f)));
+                temp.Add(lightToWorld.MultiplyPoint(newPoints[index] - new Vector2(width, 0f)));
             }
         }
         if (temp.Count > 0)
