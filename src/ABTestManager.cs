@@ -47,14 +47,14 @@ public static class ABTestManager {
     /// <param name="weights">不同实验出现的概率</param>
     public static void SetWithWeights(string name, params int[] weights) {
         string key = string.Format("abtest_{0}", name);
-        bool hasKey = true;
+        bool needsDraw = true;
         if (PlayerPrefs.HasKey(key)) {
             functions[name] = PlayerPrefs.GetInt(key);
             if (functions[name] < weights.Length) {
-                hasKey = false;
+                needsDraw = false;
             }
         }
-        if (hasKey) {
+        if (needsDraw) {
             var weighttotal = 0;
             for (int i = 0, imax = weights.Length; i < imax; i++) {
                 weighttotal += weights[i];

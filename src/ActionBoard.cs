@@ -279,7 +279,7 @@ public class ActionBoard : MonoBehaviour
 		GameObject go = b.gameObject;
         go.layer = LayerMask.NameToLayer("Fragment");
 
-        bool able = b.GetRecyclable();
+        bool recyclable = b.GetRecyclable();
 
         Vector3 force = go.transform.position - centrePos;
         force.x *= Random.Range(-3f, 3f);
@@ -288,11 +288,11 @@ public class ActionBoard : MonoBehaviour
 
         Rigidbody rg = go.GetComponent<Rigidbody>();
         rg.isKinematic = false;
-        rg.useGravity = !able;
-		rg.AddForce(force * (able ? 3 : 5), ForceMode.Impulse);
+        rg.useGravity = !recyclable;
+		rg.AddForce(force * (recyclable ? 3 : 5), ForceMode.Impulse);
         rg.AddTorque(force * 7f, ForceMode.Impulse);
 
-        if (able)
+        if (recyclable)
         {
             b.DoRecycle();
         }

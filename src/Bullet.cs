@@ -108,9 +108,9 @@ public class Bullet : MonoBehaviour
         mRigidbody.useGravity = true;
     }
 
-    public void SetRecyclable(bool able)
+    public void SetRecyclable(bool recyclable)
     {
-        mRecyclable = able;
+        mRecyclable = recyclable;
     }
     public bool GetRecyclable()
     {

@@ -54,9 +54,9 @@ public class Bullet04 : Bullet
         else
         {
             int level = mOwner.mLevel;
-            int a = level >= 5 ? 120 : level >= 3 ? 60 : 30;
+            int attack = level >= 5 ? 120 : level >= 3 ? 60 : 30;
             transform.position = hit.point + hit.normal * 0.15f * UnityEngine.Random.Range(0.5f, 1f) - mHitOffset;
-            hit.transform.GetComponentInParent<ActionBoard>().AttachBulletOfSpear(this, transform.position, a, ref IsFly);
+            hit.transform.GetComponentInParent<ActionBoard>().AttachBulletOfSpear(this, transform.position, attack, ref IsFly);
             if (!IsFly)
             {
                 CancelInvoke("DelayDestroy");

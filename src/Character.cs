@@ -30,7 +30,7 @@ public class Character : MonoBehaviour
     private int mBlankJumpCount;
 
     private int LayerJumpBoard = -1;
-    private int LayerWorldItem = -1;
+    private int LayerMaskWorldItem = -1;
     private bool mIsSlowJump;
     public int mKnifeCount;
     public DelegateHelper.DelegateInt RefreshKnifeCallback;
@@ -38,13 +38,13 @@ public class Character : MonoBehaviour
 
     public static T Create<T>(CharacterTemplate template, Transform trans, FollowCamera fc, bool isShowScene) where T : Character
     {
-        var b = YHUtils.Instantiate(template.PrefabsName, trans).AddComponent<T>();
-        b.mTemplate = template;
-        b.mFollowCamera = fc;
-        b.mIsShowScene = isShowScene;
-        b.mParent = trans;
-        b.Init();
-        return b;
+        var character = YHUtils.Instantiate(template.PrefabsName, trans).AddComponent<T>();
+        character.mTemplate = template;
+        character.mFollowCamera = fc;
+        character.mIsShowScene = isShowScene;
+        character.mParent = trans;
+        character.Init();
+        return character;
     }
 
     private void Init()
@@ -64,7 +64,7 @@ public class Character : MonoBehaviour
         mFirePos = YHUtils.FindGameObjectByName(gameObject, "FirePos").transform;
         mAnimator = YHUtils.FindGameObjectByName(gameObject, mTemplate.TrunkName).GetComponent<Animator>();
         LayerJumpBoard = LayerMask.NameToLayer("JumpBoard");
-        LayerWorldItem = LayerMask.GetMask("WorldItem");
+        LayerMaskWorldItem = LayerMask.GetMask("WorldItem");
         if (mIsShowScene)
         {
             mAnimator.SetLayerWeight(mAnimator.GetLayerIndex("ShowLayer"), 1);
@@ -90,8 +90,8 @@ public class Character : MonoBehaviour
     private void SubAbility()
     {
         if (mIndex == 1) return;
-        var b = CharacterManager.Instance.SubAbility(mIndex, mTotalAbility);
-        if (b) GameManager.getInstance().GetGameScene().ReplaceCharacter(1);
+        var isLack = CharacterManager.Instance.SubAbility(mIndex, mTotalAbility);
+        if (isLack) GameManager.getInstance().GetGameScene().ReplaceCharacter(1);
     }
 
     public void PasteValues(Character oc)
@@ -237,7 +237,7 @@ public class Character : MonoBehaviour
         if (mCheckingWorldItems)
         {
             mFlyTime -= Time.deltaTime;
-            RaycastHit[] hits = Physics.SphereCastAll(mFirePos.position, 1, Vector3.up, 0, LayerWorldItem);
+            RaycastHit[] hits = Physics.SphereCastAll(mFirePos.position, 1, Vector3.up, 0, LayerMaskWorldItem);
             foreach(RaycastHit hit in hits)
             {
                 hit.transform.GetComponentInParent<WorldItem>().Got(this);

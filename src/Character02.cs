@@ -19,10 +19,10 @@ public class Character02 : Character
 
     private void AddBullet()
     {
-        float numFly = 30;  // 保证飞出去的速度一致
+        float flySpeed = 30;  // 保证飞出去的速度一致
         Vector3 v = transform.right;
         Bullet b0 = BulletUtilsHelper.Create(mTemplate.Bullet, this, mLevel, mFirePos.position);
-        b0.Shot(transform.right * numFly);
+        b0.Shot(transform.right * flySpeed);
         b0.RotateX();
        
         if (mLevel >= 5)
@@ -31,7 +31,7 @@ public class Character02 : Character
             {
                 Bullet b = BulletUtilsHelper.Create(mTemplate.Bullet, this, mLevel, mFirePos.position);
                 b.transform.rotation = Quaternion.AngleAxis(Lv5Angle[i], Vector3.forward);
-                b.Shot(GetRotatedVector(v, Lv5Angle[i]) * numFly / Mathf.Cos(Mathf.Deg2Rad * Mathf.Abs(Lv5Angle[i])));
+                b.Shot(GetRotatedVector(v, Lv5Angle[i]) * flySpeed / Mathf.Cos(Mathf.Deg2Rad * Mathf.Abs(Lv5Angle[i])));
                 b.RotateX();
             }
         }
@@ -41,7 +41,7 @@ public class Character02 : Character
             {
                 Bullet b = BulletUtilsHelper.Create(mTemplate.Bullet, this, mLevel, mFirePos.position);
                 b.transform.rotation = Quaternion.AngleAxis(Lv3Angle[i], Vector3.forward);
-                b.Shot(GetRotatedVector(v, Lv3Angle[i]) * numFly / Mathf.Cos(Mathf.Deg2Rad * Mathf.Abs(Lv3Angle[i])));
+                b.Shot(GetRotatedVector(v, Lv3Angle[i]) * flySpeed / Mathf.Cos(Mathf.Deg2Rad * Mathf.Abs(Lv3Angle[i])));
                 b.RotateX();
             }
         }
@@ -51,14 +51,14 @@ public class Character02 : Character
             {
                 Bullet b = BulletUtilsHelper.Create(mTemplate.Bullet, this, mLevel, mFirePos.position);
                 b.transform.rotation = Quaternion.AngleAxis(Lv1Angle[i], Vector3.forward);
-                b.Shot(GetRotatedVector(v, Lv1Angle[i]) * numFly / Mathf.Cos(Mathf.Deg2Rad * Mathf.Abs(Lv1Angle[i])));
+                b.Shot(GetRotatedVector(v, Lv1Angle[i]) * flySpeed / Mathf.Cos(Mathf.Deg2Rad * Mathf.Abs(Lv1Angle[i])));
                 b.RotateX();
             }
         }
     }
 
-    private Vector3 GetRotatedVector(Vector3 res, float a)
+    private Vector3 GetRotatedVector(Vector3 vector, float angle)
     {
-        return Quaternion.AngleAxis(a, transform.forward) * res;
+        return Quaternion.AngleAxis(angle, transform.forward) * vector;
     }
 }

@@ -15,9 +15,9 @@ public class Character03 : Character
 
     private void AddBullet()
     {
-        Bullet b3 = BulletUtilsHelper.Create(mTemplate.Bullet, this, mLevel, mFirePos.position);
-        (b3 as Bullet02).SetDivideCount(1);
-        b3.Shot(transform.right * 30);
-        b3.RotateX(-90);
+        Bullet bullet = BulletUtilsHelper.Create(mTemplate.Bullet, this, mLevel, mFirePos.position);
+        (bullet as Bullet02).SetDivideCount(1);
+        bullet.Shot(transform.right * 30);
+        bullet.RotateX(-90);
     }
 }

@@ -15,8 +15,8 @@ public class Character05 : Character
 
     private void AddBullet()
     {
-        var b0 = BulletUtilsHelper.Create(mTemplate.Bullet, this, mLevel, mFirePos.position);
-            b0.Shot(transform.right * 30);
-            b0.RotateX();
+        var bullet = BulletUtilsHelper.Create(mTemplate.Bullet, this, mLevel, mFirePos.position);
+            bullet.Shot(transform.right * 30);
+            bullet.RotateX();
     }
 }

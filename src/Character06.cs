@@ -19,10 +19,10 @@ public class Character06 : Character
         float recyclePer = mLevel >= 5 ? 0.5f : mLevel >= 3 ? 0.3f : 0.2f;
         bool isRecycle = UnityEngine.Random.Range(0f, 1f) <= recyclePer;
 
-        var b0 = BulletUtilsHelper.Create(mTemplate.Bullet, this, mLevel, mFirePos.position);
-        b0.SetRecyclable(isRecycle);
+        var bullet = BulletUtilsHelper.Create(mTemplate.Bullet, this, mLevel, mFirePos.position);
+        bullet.SetRecyclable(isRecycle);
 
-        b0.Shot(transform.right * 30);
-        b0.RotateX();
+        bullet.Shot(transform.right * 30);
+        bullet.RotateX();
     }
 }

@@ -1658,9 +1658,9 @@ public class CharacterItem : MonoBehaviour
     }
 
     private CItem mCItem;
-    private void OnCellDataCreated(CItem obj)
+    private void OnCellDataCreated(CItem item)
     {
-        mCItem = obj;
+        mCItem = item;
         UpdateItem();
     }
 
@@ -1825,8 +1825,7 @@ public class CharacterItem : MonoBehaviour
 
     public void RefreshAbilityBar()
     {
-        float value = 1f * mCurrentAbility / mTotalAbility;
-        ccOLAbilityPro_Image.fillAmount = value;
+        ccOLAbilityPro_Image.fillAmount = 1f * mCurrentAbility / mTotalAbility;
     }
 
     public void AddAbility()
@@ -1890,7 +1889,7 @@ public class CharacterItem : MonoBehaviour
     {
         if (DOTween.IsTweening(t)) return;
         Vector2 v = t.localPosition;
-        Sequence seq = DOTween.Sequence()
+        DOTween.Sequence()
             .SetId(t)
             .SetLoops(-1)
             .SetDelay(2)

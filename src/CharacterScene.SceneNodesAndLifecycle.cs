@@ -941,8 +941,8 @@ public partial class CharacterScene : SceneBase
 
   if(mIsTouchRecover)
   {
-   mRecoverBeginTime += Time.deltaTime;
-   if(mRecoverBeginTime > 0.5f)
+   mRecoverHoldTime += Time.deltaTime;
+   if(mRecoverHoldTime > 0.5f)
    {
     mRecoverPeroid += Time.deltaTime;
     if(mRecoverPeroid > 0.03f)

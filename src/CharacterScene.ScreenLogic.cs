@@ -117,10 +117,10 @@ public partial class CharacterScene : SceneBase
 
     private void RefreshAbilityBar()
     {
-        var a = 1.0f * mSelectItem.mCurrentAbility / mSelectItem.mTotalAbility;
-        ccAbilityPro_Image.fillAmount = a;
+        var abilityRatio = 1.0f * mSelectItem.mCurrentAbility / mSelectItem.mTotalAbility;
+        ccAbilityPro_Image.fillAmount = abilityRatio;
 
-        var isLower = a < 0.3f;
+        var isLower = abilityRatio < 0.3f;
         ccAbilityIcon_Image.color = isLower ? Color.red : Color.white;
         var colorHead = isLower ? "<color=#ff0000>" : "<color=#ffffff>";
         ccAbilityName_Text.text =
@@ -226,7 +226,7 @@ public partial class CharacterScene : SceneBase
     private void OnRecoverBtnTouchEnd()
     {
         mIsTouchRecover = false;
-        mRecoverBeginTime = 0.0f;
+        mRecoverHoldTime = 0.0f;
         mRecoverPeroid = 0.0f;
         mRecoverByTouch = false;
         var currentCash = GameManager.getInstance().GetCashCount();
@@ -351,25 +351,25 @@ public partial class CharacterScene : SceneBase
     private void RefreshIntrosLayer()
     {
         var level = mSelectItem.mLevel;
-        var isStrengthenEnough = mSelectItem.mIsUnlock;
+        var isUnlocked = mSelectItem.mIsUnlock;
         var isActive = false;
 
-        GameObject go;
-        GameObject l;
-        var url = mSelectItem.mTemplate.Bullet.Icon;
+        GameObject introNode;
+        GameObject lineNode;
+        var iconName = mSelectItem.mTemplate.Bullet.Icon;
         for (var i = 0; i < 5; i++)
         {
-            isActive = isStrengthenEnough ? i < level : false;
-            go = YHUtils.FindGameObjectByName(ccIntrosLayer, string.Format("Intros{0:D2}", (i + 1)));
-            l = YHUtils.FindGameObjectByName(ccIntrosLayer, string.Format("Line{0:D2}", (i + 1)));
-            l.GetComponent<Image>().color = isActive ? Color.white : Color.gray;
-            YHUtils.FindGameObjectByName(go, "Cover").SetActive(!isActive);
-            YHUtils.FindGameObjectByName(go, "Lock").SetActive(!isActive);
-            var icon = YHUtils.FindGameObjectByName(go, "Icon");
+            isActive = isUnlocked ? i < level : false;
+            introNode = YHUtils.FindGameObjectByName(ccIntrosLayer, string.Format("Intros{0:D2}", (i + 1)));
+            lineNode = YHUtils.FindGameObjectByName(ccIntrosLayer, string.Format("Line{0:D2}", (i + 1)));
+            lineNode.GetComponent<Image>().color = isActive ? Color.white : Color.gray;
+            YHUtils.FindGameObjectByName(introNode, "Cover").SetActive(!isActive);
+            YHUtils.FindGameObjectByName(introNode, "Lock").SetActive(!isActive);
+            var icon = YHUtils.FindGameObjectByName(introNode, "Icon");
             if (isActive)
             {
                 icon.SetActive(true);
-                icon.GetComponent<Image>().sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Icon, url);
+                icon.GetComponent<Image>().sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Icon, iconName);
             }
             else
             {
@@ -380,22 +380,19 @@ public partial class CharacterScene : SceneBase
 
     private void ShowCharacterIntroTip(int idx, Vector3 pos, string str)
     {
-        var strength = mSelectItem.mLevel;
-        var can = mSelectItem.mIsUnlock && !(strength < idx);
+        var level = mSelectItem.mLevel;
+        var can = mSelectItem.mIsUnlock && !(level < idx);
 
         if (!can)
         {
-            var needName = StringTemplate.Tem(mCharacterTemplate.Nickname).text;
-            var needStarState = string.Format(StringTemplate.Tem("@5000").text, "", idx);
-            str += needStarState;
+            str += string.Format(StringTemplate.Tem("@5000").text, "", idx);
         }
         else
         {
-            var needStarState = StringTemplate.Tem("@5000_1").text;
-            str += needStarState;
+            str += StringTemplate.Tem("@5000_1").text;
         }
 
-        mCharacterIntroTip = CharacterIntroTip.Create(ccIntrosLayerTransform, (Vector2)pos, str, can);
+        mCharacterIntroTip = CharacterIntroTip.Create(ccIntrosLayerTransform, pos, str, can);
     }
 
     private void OnIntros01TouchBegin()

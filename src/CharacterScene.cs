@@ -514,7 +514,7 @@ public partial class CharacterScene : SceneBase {
 	private int mCharacterIndexSelected;
 	private bool mIsStrengthLayerAction;
 	private bool mIsPreviewMode;
-	private float mRecoverBeginTime;
+	private float mRecoverHoldTime;
 	private float mRecoverPeroid;
 	private bool mIsTouchRecover;
 	private bool mRecoverByTouch;

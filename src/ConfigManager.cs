@@ -33,12 +33,12 @@ public class ConfigManager
         }
 
         sInitialized = true;
-        string ss = Application.systemLanguage.ToString().ToLower();
-        ss = ss.Contains("chinese") ? "chinese" : ss;
+        string language = Application.systemLanguage.ToString().ToLower();
+        language = language.Contains("chinese") ? "chinese" : language;
 
         if (onLanguageConvert != null)
         {
-            ss = onLanguageConvert(ss);
+            language = onLanguageConvert(language);
         }
 
         BalloonTemplate.SetSerializeCsv(GetConfigText("BalloonTemplate"));
@@ -50,7 +50,7 @@ public class ConfigManager
         MessageTemplate.SetSerializeCsv(GetConfigText("MessageTemplate"));
         SoundTemplate.SetSerializeCsv(GetConfigText("SoundTemplate"));
 
-        if (ss == "chinese")
+        if (language == "chinese")
         {
             StringTemplate.SetSerializeCsv(GetConfigText("StringTemplate_Chinese"));
         }

@@ -336,7 +336,7 @@ public class GameManager
         Object.Destroy(go, 3);
     }
     //增加现金特效
-    public void ShowCashAddtionAction(int addtion, float p, float d)
+    public void ShowCashAddtionAction(int addtion, float duration, float delay)
     {
         int cur = GetCashCount();
         int v = cur + addtion;
@@ -344,9 +344,9 @@ public class GameManager
         {
             cur = a;
             mGameScene.RefreshCash(cur);
-        }, v, p).SetUpdate(true).SetEase(Ease.Linear).SetDelay(d);
+        }, v, duration).SetUpdate(true).SetEase(Ease.Linear).SetDelay(delay);
     }
-    public void ShowDiamondAddtionAction(int addtion, float p, float d)
+    public void ShowDiamondAddtionAction(int addtion, float duration, float delay)
     {
 
     }
@@ -466,8 +466,7 @@ public class GameManager
     /// </summary>
     public void RefreshCloudParams()
     {
-        JsonData jd = null;
-        jd = GetAdsInfo("GameController");
+        JsonData jd = GetAdsInfo("GameController");
         GC_AdsBtnShowTime = float.Parse(jd["AdsBtnShowTime"].ToString());
     }
 

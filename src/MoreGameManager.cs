@@ -119,15 +119,15 @@ public class MoreGameManager : MonoBehaviour {
     }
 
     public MoreGameView ShowWithSite(string site, string prefabPath, Transform parent) {
-        MoreGameView mMoreGameView = null;
+        MoreGameView view = null;
         if (!MoreGameView.sLastMoreGameView) {
             MoreGameGroup mgg = GetValidMoreGame(site);
             if (mgg) {
-                mMoreGameView = (Instantiate(Resources.Load(prefabPath), parent) as GameObject).AddComponent<MoreGameView>();
-                mMoreGameView.moreGameGroup = mgg;
+                view = (Instantiate(Resources.Load(prefabPath), parent) as GameObject).AddComponent<MoreGameView>();
+                view.moreGameGroup = mgg;
             }
         }
-        return mMoreGameView;
+        return view;
     }
 
     public MoreGameView Show(Transform parent) {
@@ -198,10 +198,10 @@ public class MoreGameManager : MonoBehaviour {
             }
             else {
                 try {
-                    JsonData jd2 = JsonMapper.ToObject(uwr.downloadHandler.text);
-                    if ((int)jd2["code"] == 0 && jd2["data"] != null) {
-                        jd2 = jd2["data"];
-                        foreach (JsonData siteData in jd2) {
+                    JsonData response = JsonMapper.ToObject(uwr.downloadHandler.text);
+                    if ((int)response["code"] == 0 && response["data"] != null) {
+                        response = response["data"];
+                        foreach (JsonData siteData in response) {
                             string siteId = siteData.ToString();
                             if (!mGroups.ContainsKey(siteId)) {
                                 MoreGameGroup mgg = gameObject.AddComponent<MoreGameGroup>();
@@ -213,7 +213,7 @@ public class MoreGameManager : MonoBehaviour {
                         Debug.Log("success to get moregame data.");
                     }
                     else {
-                        Debug.LogWarning("failed to get moregame data : " + jd2["msg"].ToString());
+                        Debug.LogWarning("failed to get moregame data : " + response["msg"].ToString());
                     }
                 }
                 catch (Exception e) {

@@ -38,8 +38,8 @@ public class MoreGameView : MonoBehaviour {
             
             VideoPlayer vp = transform.Find("VideoPlayer").GetComponent<VideoPlayer>();
             RawImage ri = vp.GetComponent<RawImage>();
-            Vector2 vv = vp.GetComponent<RectTransform>().rect.size;
-            mVideoRT = RenderTexture.GetTemporary((int)vv.x, (int)vv.y);
+            Vector2 videoSize = vp.GetComponent<RectTransform>().rect.size;
+            mVideoRT = RenderTexture.GetTemporary((int)videoSize.x, (int)videoSize.y);
             ri.color = Color.white;
             ri.texture = mVideoRT;
             vp.targetTexture = mVideoRT;
