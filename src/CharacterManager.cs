@@ -63,8 +63,7 @@ public class CharacterManager
     public void SetUnlocked(CharacterTemplate t)
     {
         PlayerPrefs.SetInt(string.Format("CharacterUnlockState_{0}", t.Index), 1);
-        var _ability = GetAbilityTotal(t, 1);
-        SetAbilityCurrent(t.Index, _ability);
+        SetAbilityCurrent(t.Index, GetAbilityTotal(t, 1));
         PlayerPrefs.Save();
     }
 

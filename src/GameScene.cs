@@ -923,7 +923,7 @@ public class GameScene : SceneBase
 		HideGame ();
 		SampleSound2D.PlayEffect("finish_001");
 		SampleSound2D.PlayEffect("finish_002");
-		GameObject effect = YHUtils.Instantiate("Effect/victory", ccPopLayerTransform);
+		YHUtils.Instantiate("Effect/victory", ccPopLayerTransform);
 		int addCash = (int)GlobalTemplate.Tem("FinishCash").value;
 		FinishLayer.Create(ccPopLayerTransform, addCash, (watchedRewardAds) => {
 			if (watchedRewardAds) {

@@ -109,8 +109,8 @@ public class ZJHelper : Helpers
 		float r = color.r * 255;
 		float g = color.g * 255;
 		float b = color.b * 255;
-		float cmax = (float)System.Math.Max(r, System.Math.Max(g, b));
-		float cmin = (float)System.Math.Min(r, System.Math.Min(g, b));
+		float cmax = System.Math.Max(r, System.Math.Max(g, b));
+		float cmin = System.Math.Min(r, System.Math.Min(g, b));
 		float l = (cmax - cmin) / 255;
 		if (l == 0.0f) {
 			return color;
